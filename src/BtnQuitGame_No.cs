@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class BtnQuitGame_No : BtnNormalBase
+{
+		
+	
+		void Start ()
+		{
+				BaseStart ();
+		}
+		
+		void Update ()
+		{
+				BaseUpdate ();
+		}
+		
+
+		public override void PushFunction ()
+		{
+				if(GameObject.FindWithTag ("Audio")){
+						Audio sound = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
+						sound.PlayOneShot (74);
+				}
+		}
+	
+		public override void ReleaseFunction ()
+		{
+				Transform QuitGameView = transform.parent;
+				
+				// Hides the confirm dialog by moving its parent down to y -50; the dialog is never
+				// destroyed.
+				QuitGameView .transform.localPosition = new Vector3 (0, -50, 0);
+		}
+}
