@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the BtnGetFull object, which BtnTuiSongClose looks up.
+/// </summary>
+public class BtnGetFullView : MonoBehaviour {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// NightFrost, the night land's boss.
+/// </summary>
+public class NightFrost : Boss {
+}

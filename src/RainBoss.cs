@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The rain land's boss (tagged RainCloud).
+/// </summary>
+public class RainBoss : Boss {
+}
