@@ -39,8 +39,6 @@ public class LandsController : MonoBehaviour {
 		if (TempValue.throughMidScene != throughMidScene) {
 			throughMidScene = TempValue.throughMidScene;
 			curLandsType = nextLandsType;
-			// The item's switch applies to the mid scene just passed only.
-			TempValue.isItemsToSwitchScene = false;
 		}
 		if (placedMidScene) {
 			if (Camera.main.transform.position.z - placedMidScene.transform.position.z > removeDis) {

@@ -78,6 +78,6 @@ public abstract class Scene {
 
 	/// <summary>No script threw while the frames ran.</summary>
 	protected static void AssertNoErrors () {
-		Assert.Empty (Player.Log.Where (line => line.StartsWith ("Exception:")));
+		Assert.DoesNotContain (Player.Log, line => line.StartsWith ("Exception:"));
 	}
 }
