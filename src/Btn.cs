@@ -7,6 +7,14 @@ using UnityEngine;
 public class Btn : BaseGameEntity
 {
 		public StateMachine<Btn> m_pStateMachine;
+		/// <summary>
+		/// Set when Update first runs the state machine; until then presses are ignored.
+		/// </summary>
+		public bool isRunning;
+		/// <summary>
+		/// A press was taken, so a release over the button fires it.
+		/// </summary>
+		public bool isPushed;
 
 		public void setStateMachine ()
 		{

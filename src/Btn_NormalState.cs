@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The one state of a Btn: a push message runs BtnPushFunc, a fire message BtnFunc; a cancel needs
-/// nothing.
+/// The one state of a Btn: a push message runs BtnPushFunc, and a fire message after a taken push
+/// runs BtnFunc; a cancel drops the push. Pushes are ignored until the button's Update has run this
+/// state (the Btn buttons skip it in the first frames).
 /// </summary>
 public class Btn_NormalState : State<Btn> {
 	private static Btn_NormalState instance;
@@ -16,18 +17,28 @@ public class Btn_NormalState : State<Btn> {
 	public override void Enter (Btn Entity) {
 	}
 	public override void Execute (Btn Entity) {
+		Entity.isRunning = true;
 	}
 	public override void Exit (Btn Entity) {
 	}
 	public override bool OnMessage (Btn Entity, Telegram telegram) {
 		switch (telegram.msg) {
 		case (int)MessageType.MSG_Btn_Push:
+			if (!Entity.isRunning) {
+				return false;
+			}
+			Entity.isPushed = true;
 			Entity.BtnPushFunc ();
 			return true;
 		case (int)MessageType.MSG_Btn_Fire:
+			if (!Entity.isPushed) {
+				return false;
+			}
+			Entity.isPushed = false;
 			Entity.BtnFunc ();
 			return true;
 		case (int)MessageType.MSG_Btn_Cancel:
+			Entity.isPushed = false;
 			return true;
 		}
 		return false;

@@ -78,14 +78,14 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component {
-		internal Material shared;
+		internal Material shared = new Material ((Shader)null);
 		internal bool instanced;
 		public bool enabled { get; set; } = true;
 		public Material sharedMaterial { get { return shared; } set { shared = value; instanced = false; } }
 		public Material material {
 			get {
 				if (!instanced) {
-					shared = shared == null ? new Material ((Shader)null) : new Material (shared);
+					shared = new Material (shared);
 					if (!shared.name.EndsWith (" (Instance)")) shared.name += " (Instance)";
 					instanced = true;
 				}
