@@ -52,6 +52,7 @@ static class Program {
 		audioObject.tag = "Audio";
 		audioObject.AddComponent<AudioSource> ();
 		Audio audio = audioObject.AddComponent<Audio> ();
+		audio.soundAudio = audioObject.AddComponent<AudioSource> ();
 		audio.sounds = new AudioClip[100];
 		for (int i = 0; i < audio.sounds.Length; i++) {
 			audio.sounds[i] = Player.MakeClip ("sound" + i);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the object tagged Audio: its AudioSource plays the music, sounds holds the effects played by
-/// number, and loopAudio is the loop sound that pausing stops.
+/// On the object tagged Audio: its AudioSource plays the music, soundAudio the effects of sounds
+/// played by number, and loopAudio is the loop sound that pausing stops.
 /// </summary>
 public class Audio : MonoBehaviour {
 
@@ -12,6 +12,10 @@ public class Audio : MonoBehaviour {
 	/// </summary>
 	public AudioClip[] musics;
 	public AudioSource loopAudio;
+	/// <summary>
+	/// Plays the sounds, apart from the music, so that they keep the sound volume.
+	/// </summary>
+	public AudioSource soundAudio;
 
 	void Start () {
 		SetMusicVol ();
@@ -21,7 +25,7 @@ public class Audio : MonoBehaviour {
 	/// Plays sound n at the saved sound volume.
 	/// </summary>
 	public void PlayOneShot (int n) {
-		audio.PlayOneShot (sounds[n], PlayerPrefs.GetFloat ("soundVol", 1));
+		soundAudio.PlayOneShot (sounds[n], PlayerPrefs.GetFloat ("soundVol", 1));
 	}
 
 	/// <summary>

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The one state of a Btn: a push message runs BtnPushFunc, and a fire message after a taken push
-/// runs BtnFunc; a cancel drops the push. Pushes are ignored until the button's Update has run this
-/// state (the Btn buttons skip it in the first frames).
+/// The one state of a Btn: a push message runs BtnPushFunc, a fire message after a taken push
+/// BtnFunc; a cancel needs nothing. Pushes are ignored until the button's Update has run this state
+/// (the Btn buttons skip it in the first frames).
 /// </summary>
 public class Btn_NormalState : State<Btn> {
 	private static Btn_NormalState instance;
@@ -38,7 +38,6 @@ public class Btn_NormalState : State<Btn> {
 			Entity.BtnFunc ();
 			return true;
 		case (int)MessageType.MSG_Btn_Cancel:
-			Entity.isPushed = false;
 			return true;
 		}
 		return false;

@@ -7,12 +7,7 @@ public class ButtonTests : Scene {
 		MakeCamera ();
 		GameObject teach = MakeButton<BtnTeach> ("BtnTeach").gameObject;
 		Player.RunFrames (2);
-		Player.PointerDown (Player.PixelOf (teach));
-		Player.RunFrames (1);
-		Player.PointerMove (Vector3.zero);
-		Player.RunFrames (1);
-		Player.PointerUp ();
-		Player.RunFrames (2);
+		MoveOffAndBack (teach);
 		Assert.Equal ("", Application.loadedLevelName);
 
 		Press (teach);
@@ -41,14 +36,8 @@ public class ButtonTests : Scene {
 	public void BtnIgnoresFirstFramesAndMovingOffAndAnUnregisteredIdGetsNothing () {
 		Audio audio = MakeAudio ();
 		BtnPause pause = BuildPause (audio);
-		Vector3 pixel = Player.PixelOf (pause.gameObject);
-		Player.Tap (pixel);
-		Player.PointerDown (pixel);
-		Player.RunFrames (1);
-		Player.PointerMove (Vector3.zero);
-		Player.RunFrames (1);
-		Player.PointerUp ();
-		Player.RunFrames (1);
+		Player.Tap (Player.PixelOf (pause.gameObject));
+		MoveOffAndBack (pause.gameObject);
 		Assert.Equal (1f, Time.timeScale);
 
 		BtnUnlockOK unlock = MakeButton<BtnUnlockOK> ("BtnUnlockOK", new Vector3 (0, 3, 0));
@@ -67,8 +56,8 @@ public class ButtonTests : Scene {
 		BtnSound sound = Switch<BtnSound> (-3);
 		BtnVolume volume = Switch<BtnVolume> (3);
 
-		Press (sound.gameObject);
 		Press (volume.gameObject);
+		Press (sound.gameObject);
 
 		Assert.Equal (0f, PlayerPrefs.GetFloat ("soundVol", 1));
 		Assert.Equal (0f, PlayerPrefs.GetFloat ("musicVol", 1));
@@ -76,8 +65,13 @@ public class ButtonTests : Scene {
 		Assert.Same (sound.btn1, sound.renderer.material.mainTexture);
 		Assert.Same (volume.btn1, volume.renderer.material.mainTexture);
 		Assert.Equal (new[] { 75, 75 }, Sounds (audio));
-		Assert.Equal (new[] { 1f, 0f }, audio.audio.playedVolumes);
+		Assert.Equal (new[] { 1f, 1f }, audio.soundAudio.playedVolumes);
 
+		sound = Switch<BtnSound> (-3, 3);
+		volume = Switch<BtnVolume> (3, 3);
+		Player.RunFrames (1);
+		Assert.Same (sound.btn1, sound.renderer.material.mainTexture);
+		Assert.Same (volume.btn1, volume.renderer.material.mainTexture);
 		Press (sound.gameObject);
 		Press (volume.gameObject);
 
@@ -138,8 +132,19 @@ public class ButtonTests : Scene {
 		return pause;
 	}
 
-	static T Switch<T> (float x) where T : BtnSwitchBase {
-		T btn = MakeButton<T> (typeof (T).Name, new Vector3 (x, 0, 0));
+	static void MoveOffAndBack (GameObject btn) {
+		Player.PointerDown (Player.PixelOf (btn));
+		Player.RunFrames (1);
+		Player.PointerMove (Vector3.zero);
+		Player.RunFrames (1);
+		Player.PointerMove (Player.PixelOf (btn));
+		Player.RunFrames (1);
+		Player.PointerUp ();
+		Player.RunFrames (1);
+	}
+
+	static T Switch<T> (float x, float y = 0) where T : BtnSwitchBase {
+		T btn = MakeButton<T> (typeof (T).Name, new Vector3 (x, y, 0));
 		btn.btn = new Texture2D (1, 1);
 		btn.btn1 = new Texture2D (1, 1);
 		btn.pushBtn = new Texture2D (1, 1);

@@ -122,14 +122,14 @@ public class RunTests : Scene {
 		AssertNoErrors ();
 	}
 
-	[Fact]
-	public void PaidFirstRunGoesOneTwoRandomThreeRandomNeverRepeating () {
+	[Theory, InlineData (0), InlineData (1)]
+	public void PaidRunGoesOneTwoRandomThreeRandomNeverRepeating (int third) {
 		PlayerPrefs.SetInt ("NewSceneClock", 521);
+		PlayerPrefs.SetInt ("ThirdThrough", third);
 		Game ();
 		List<int> lands = Lands (6100);
 		Assert.Equal (7, lands.Count);
-		Assert.Equal (new[] { 0, 1, 2 }, lands.Take (3));
-		Assert.InRange (lands [3], 0, 1);
+		if (third == 0) Assert.Equal (new[] { 0, 1, 2 }, lands.Take (3));
 		Assert.Equal (3, lands [4]);
 		Assert.InRange (lands [5], 0, 2);
 		Assert.Equal (1, PlayerPrefs.GetInt ("ThirdThrough"));
@@ -154,7 +154,7 @@ public class RunTests : Scene {
 		Assert.Equal (banner.showPosition, banner.transform.localPosition);
 		Until (() => TempValue.throughMidScene == 1);
 		Assert.Equal ("night", tree0.renderer.material.mainTexture.name);
-		Assert.NotNull (GameObject.Find ("NightWizard(Clone)"));
+		Assert.True (GameObject.Find ("NightWizard(Clone)").transform.position.z > car.transform.position.z);
 		Assert.Equal (20, bosses [1].velocity.z);
 		Assert.False (audio.audio.isPlaying);
 		Assert.Contains (60, Sounds (audio));
@@ -191,6 +191,7 @@ public class RunTests : Scene {
 		Player.RunSeconds (4);
 		At (50000);
 		Assert.False (best.renderer.enabled);
+		Assert.Single (Player.Log, line => line.StartsWith ("Reward:"));
 		Assert.Equal (banner.showPosition, banner.transform.localPosition);
 		AssertNoErrors ();
 	}

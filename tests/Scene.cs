@@ -34,6 +34,7 @@ public abstract class Scene {
 		audio.sounds = Enumerable.Range (0, 100).Select (i => Player.MakeClip ("sound" + i)).ToArray ();
 		audio.musics = Enumerable.Range (0, 4).Select (i => Player.MakeClip ("music" + i)).ToArray ();
 		audio.loopAudio = new GameObject ("Loop").AddComponent<AudioSource> ();
+		audio.soundAudio = new GameObject ("Sounds").AddComponent<AudioSource> ();
 		return audio;
 	}
 
@@ -73,7 +74,7 @@ public abstract class Scene {
 
 	/// <summary>The sounds the Audio played, by number.</summary>
 	protected static int[] Sounds (Audio audio) {
-		return audio.audio.played.Select (clip => System.Array.IndexOf (audio.sounds, clip)).ToArray ();
+		return audio.soundAudio.played.Select (clip => System.Array.IndexOf (audio.sounds, clip)).ToArray ();
 	}
 
 	/// <summary>No script threw while the frames ran.</summary>
