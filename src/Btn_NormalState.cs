@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The one state of a Btn: a push message runs BtnPushFunc, a fire message after a taken push
-/// BtnFunc; a cancel needs nothing. Pushes are ignored until the button's Update has run this state
+/// BtnFunc; a cancel drops the push. Pushes are ignored until the button's Update has run this state
 /// (the Btn buttons skip it in the first frames).
 /// </summary>
 public class Btn_NormalState : State<Btn> {
@@ -38,6 +38,7 @@ public class Btn_NormalState : State<Btn> {
 			Entity.BtnFunc ();
 			return true;
 		case (int)MessageType.MSG_Btn_Cancel:
+			Entity.isPushed = false;
 			return true;
 		}
 		return false;

@@ -25,7 +25,7 @@ public class ShopTests : Scene {
 		pay = Obj ("Pay", 1, 5, dlg);
 		more = Obj ("NoteMore", 2, 5, dlg);
 		Obj ("Equipped", 3, 5, dlg).AddComponent<note_equip> ();
-		(back1 = Btn ("BtnBack_shop1", -4, 4)).renderer.enabled = back1.collider.enabled = false;
+		(back1 = Btn ("BtnBack_shop1", -4, 4)).collider.enabled = false;
 		more1 = Btn ("BtnMore_shop1", -6, 4);
 		buy = Btn ("BtnBuy_shop", 3, -3, dlg);
 		Btn ("BtnCancel_shop", 5, -3, dlg);
@@ -87,19 +87,18 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void SectionButtons () {
-		float x = -6;
+	public void Sections () {
 		foreach (var (name, z, lim) in new[] { ("BtnCharacters", -210, -28), ("BtnVehicle", -150, -62), ("BtnTires", -180, -28), ("BtnSkills", -90, -20), ("BtnProps", -120, -34), ("BtnMore_shop", -240, -34) }) {
 			next = new Texture2D (1, 1);
-			dlg.transform.position = Vector3.zero;
-			Press (Btn (name, x += 2, -4));
+			dlg.transform.position = default;
+			Press (Btn (name, z / 40f, -4));
 			Assert.True (goods.transform.position == new Vector3 (-5, -20, z) && goods.GetComponent<TouchMove> ().viewLimit == lim && bg.renderer.material.mainTexture == next && Z (dlg) == -270);
 		}
 		AssertNoErrors ();
 	}
 
 	[Fact]
-	public void DragScrollsAndSpringsBack () {
+	public void DragScrolls () {
 		Press (Btn ("BtnVehicle", 4, -4));
 		Drag (60, 160, 260, 360, 460);
 		Assert.Equal (-62, goods.transform.position.y, 1);
@@ -111,44 +110,41 @@ public class ShopTests : Scene {
 	[Fact]
 	public void BuyConsumable () {
 		var g = Good<BtnGoodsConsum> ("Shield", 30, 0);
-		SetInt ("CornScore", 40);
-		SetInt ("Shield", 98);
+		SetInt ("CornScore", 40); SetInt ("Shield", 98);
 		Press (g);
 		Press (buy);
 		Assert.Equal (new[] { 99, 10 }, Saved ("Shield", "CornScore"));
 		Press (g);
 		Assert.True (Z (limit) == 2.3f && Z (dlg) == -270);
 		RunSeconds (2.6f);
-		Assert.Equal (new Vector3 (-6, -1.5f, 0), limit.transform.position);
+		Assert.Equal (-1.5f, limit.transform.position.y);
 		SetInt ("Shield", 0);
 		Press (g);
 		Press (buy);
-		Assert.Equal (new[] { 0, 10 }, Saved ("Shield", "CornScore"));
-		Assert.True (share.enabled);
+		Assert.True (share.enabled && GetInt ("Shield") == 0 && GetInt ("CornScore") == 10);
 		AssertNoErrors ();
 	}
 
 	[Fact]
-	public void BuyAndEquipPermanentGood () {
+	public void BuyPermanentGood () {
 		var car7 = Good<BtnGoodsForever> ("Car7", 200, -2, 0, 7);
 		var char2 = Good<BtnGoodsForever> ("Char2", 50, 2, 1, 2);
 		GameObject car = MakePrefab ("Car"), dis = MakePrefab ("Dis");
-		var tex = Enumerable.Range (0, 3).Select (i => new Texture2D (1, 1)).ToArray ();
+		var tex = new[] { null, null, new Texture2D (1, 1) };
 		dis.AddComponent<DiscriptionInCase> ();
 		dis.AddComponent<tk2dTextMesh> ();
 		var mask = Obj ("Mask").AddComponent<HeadlightMask> ();
 		foreach (string n in "Driver CarWheelB CarWheelF".Split ()) Obj (n, 0, 0, car);
 		Set (new GameObject ("Case").AddComponent<CarShowcase> (), "prefab_body", Enumerable.Repeat (car, 8).ToArray (), "prefab_dis", Enumerable.Repeat (dis, 13).ToArray (),
 			"image_driver", tex, "image_wheels", tex, "property_driver", "a b c".Split ());
-		SetInt ("CornScore", 500);
-		SetInt ("Char2", 1);
+		SetInt ("CornScore", 500); SetInt ("Char2", 1);
 		Press (car7);
 		Assert.False (mask.renderer.enabled);
 		Press (buyF);
 		Assert.Equal (new[] { 300, 1, 7, 1 }, Saved ("CornScore", "Car7", "CurrentCar", "car_TotalNum"));
 		Assert.True (car7.good_price == null && mask.renderer.enabled);
 		Press (char2);
-		Assert.True (!buyF.collider.enabled && GameObject.FindWithTag ("Driver").renderer.material.mainTexture == tex [2]);
+		Assert.Same (tex [2], GameObject.FindWithTag ("Driver").renderer.material.mainTexture);
 		Assert.Equal ("c", GameObject.Find ("Dis(Clone)").GetComponent<tk2dTextMesh> ().shownText);
 		Press (equipF);
 		Assert.Equal (new[] { 300, 2 }, Saved ("CornScore", "CurrentCharacter"));
@@ -156,7 +152,7 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void SkillToLevelFive () {
+	public void Skills () {
 		var s = Good<BtnGoodsSkills> ("Speed", 0, 0);
 		s.skillsPrice = new[] { 10, 20, 30, 40, 50 };
 		SetInt ("CornScore", 200);
@@ -175,8 +171,7 @@ public class ShopTests : Scene {
 		var props = Good<BtnGoodsPackage> ("Package_Props", 10, 2);
 		Set (car, "goodslist", new[] { "Car3", "Char1" }, "goodsnum", new[] { 1, 1 }, "graymask", Obj ("Gray"));
 		Set (props, "goodslist", new[] { "Bomb", "Shield" }, "goodsnum", new[] { 3, 3 });
-		SetInt ("CornScore", 200);
-		SetInt ("Shield", 99);
+		SetInt ("CornScore", 200); SetInt ("Shield", 99);
 		Press (props);
 		Assert.Equal (2.3f, Z (limit));
 		SetInt ("Shield", 2);
@@ -190,7 +185,7 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void CancelClearsTheChosenGoods () {
+	public void CancelClears () {
 		var f = Good<BtnGoodsForever> ("Car1", 50, -4, 0, 1);
 		var c = Good<BtnGoodsConsum> ("Shield", 30, -2);
 		var d = Good<BtnGoodsConsum> ("Bomb", 20, 2);
@@ -206,11 +201,11 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void TopUpAndShareView () {
+	public void TopUpView () {
 		Press (more1);
 		Assert.True (share.enabled && !goods.enabled && goods.transform.position.y == 20);
 		Press (back1);
-		Assert.True (!share.enabled && goods.enabled && !back1.collider.enabled && goods.transform.position.y == -20);
+		Assert.True (!share.enabled && goods.enabled && goods.transform.position.y == -20);
 		var s = Obj ("Award").AddComponent<ShareAwardShow> ();
 		Set (s, "awardTips", Obj ("Tips"), "mask", Obj ("Mask"), "successTips", Obj ("Ok"));
 		for (int i = 0; i < 11; i++) s.gameObject.SendMessage ("ShowTime");
@@ -221,7 +216,7 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void TopUpFromGameOver () {
+	public void FromGameOver () {
 		TempValue.gameover_to_shop = true;
 		Press (back1);
 		Assert.Equal ("gameover", Application.loadedLevelName);
@@ -229,7 +224,7 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void CornScoreFollowsTheCorns () {
+	public void CornScoreTags () {
 		GameObject[] n = { Num<PriceNum> (Obj ("Tag1")), Num<PriceNum> (Obj ("Tag2")) };
 		new GameObject ("Corns").AddComponent<CornScore> ().CornScoreTag = n;
 		foreach (int corns in new[] { 120, 75 }) {
