@@ -7,7 +7,6 @@ using static UnityEngine.PlayerPrefs;
 public class ShopTests : Scene {
 	Camera share, goods;
 	GameObject dlg, show, note, up, limit, bg, back1, more1, price, pay, more, buy, buyF, equipF;
-	Texture next;
 
 	public ShopTests () {
 		MakeCamera ();
@@ -33,22 +32,22 @@ public class ShopTests : Scene {
 		(equipF = Btn ("BtnBuyForever_shop", 5, 3, show)).tag = "EquipBtn";
 	}
 
-	GameObject Btn (string type, float x, float y, GameObject parent = null) {
-		GameObject go = Obj (type, x, y, parent);
-		Set (go.AddComponent (type), "BtnBack_shop", back1, "goods_camera", goods, "share_camera", share, "background_classes", bg, "nextbackground", next, "GetMore", more1, "button_up", up, "note_position", up,
+	GameObject Btn (string t, float x, float y, GameObject p = null) {
+		GameObject go = Obj (t, x, y, p);
+		Set (go.AddComponent (t), "BtnBack_shop", back1, "goods_camera", goods, "share_camera", share, "background_classes", bg, "nextbackground", Resources.Load (t), "GetMore", more1, "button_up", up, "note_position", up,
 			"note_price", price, "note_pay", pay, "note_more", more, "goods_note", note, "LimitTag", limit, "PackageLimit", limit);
 		return go;
 	}
 
-	static GameObject Obj (string name, float x = 0, float y = 0, GameObject parent = null, float z = 0) {
-		GameObject go = MakeObject (name, default (Vector3), parent);
+	static GameObject Obj (string n, float x = 0, float y = 0, GameObject p = null, float z = 0) {
+		GameObject go = MakeObject (n, default (Vector3), p);
 		go.transform.localPosition = new Vector3 (x, y, z);
-		go.tag = name;
+		go.tag = n;
 		return go;
 	}
 
-	static Camera Cam (string name) {
-		Camera c = Obj (name).AddComponent<Camera> ();
+	static Camera Cam (string n) {
+		Camera c = Obj (n).AddComponent<Camera> ();
 		c.orthographic = true;
 		Set (c.gameObject.AddComponent<TouchMove> (), "ScrollView", c, "viewMin", -480f, "viewMax", 480f);
 		return c;
@@ -63,7 +62,7 @@ public class ShopTests : Scene {
 		for (int i = 0; i < kv.Length; i += 2) o.GetType ().GetField ((string)kv [i])?.SetValue (o, kv [i + 1]);
 	}
 
-	static int[] Saved (params string[] keys) { return keys.Select (k => GetInt (k)).ToArray (); }
+	static int[] Saved (params string[] k) { return k.Select (key => GetInt (key)).ToArray (); }
 
 	static void Press (Component c) { Press (c.gameObject); }
 
@@ -88,11 +87,10 @@ public class ShopTests : Scene {
 
 	[Fact]
 	public void Sections () {
-		foreach (var (name, z, lim) in new[] { ("BtnCharacters", -210, -28), ("BtnVehicle", -150, -62), ("BtnTires", -180, -28), ("BtnSkills", -90, -20), ("BtnProps", -120, -34), ("BtnMore_shop", -240, -34) }) {
-			next = new Texture2D (1, 1);
-			dlg.transform.position = default;
-			Press (Btn (name, z / 40f, -4));
-			Assert.True (goods.transform.position == new Vector3 (-5, -20, z) && goods.GetComponent<TouchMove> ().viewLimit == lim && bg.renderer.material.mainTexture == next && Z (dlg) == -270);
+		foreach (var (name, z, lim, sz) in new[] { ("Characters", -210, -28, 1), ("Vehicle", -150, -62, 1), ("Tires", -180, -28, 1), ("Props", -120, -34, 1), ("Skills", -90, -20, 1), ("More_shop", -240, -34, 0) }) {
+			dlg.transform.position = show.transform.position = default;
+			Press (Btn ("Btn" + name, z / 40f, -4));
+			Assert.True (goods.transform.position == new Vector3 (-5, -20, z) && goods.GetComponent<TouchMove> ().viewLimit == lim && bg.renderer.material.mainTexture.name == "Btn" + name && Z (dlg) == -270 && Z (show) == -270 * sz);
 		}
 		AssertNoErrors ();
 	}
@@ -126,7 +124,7 @@ public class ShopTests : Scene {
 	}
 
 	[Fact]
-	public void BuyPermanentGood () {
+	public void BuyPermanent () {
 		var car7 = Good<BtnGoodsForever> ("Car7", 200, -2, 0, 7);
 		var char2 = Good<BtnGoodsForever> ("Char2", 50, 2, 1, 2);
 		GameObject car = MakePrefab ("Car"), dis = MakePrefab ("Dis");
@@ -156,7 +154,7 @@ public class ShopTests : Scene {
 		var s = Good<BtnGoodsSkills> ("Speed", 0, 0);
 		s.skillsPrice = new[] { 10, 20, 30, 40, 50 };
 		SetInt ("CornScore", 200);
-		for (int i = 1; i <= 5; i++) {
+		for (int i = 0; i < 5; i++) {
 			Press (s);
 			Press (buy);
 		}
@@ -186,7 +184,7 @@ public class ShopTests : Scene {
 
 	[Fact]
 	public void CancelClears () {
-		var f = Good<BtnGoodsForever> ("Car1", 50, -4, 0, 1);
+		var f = Good<BtnGoodsForever> ("Car1", 50, -4);
 		var c = Good<BtnGoodsConsum> ("Shield", 30, -2);
 		var d = Good<BtnGoodsConsum> ("Bomb", 20, 2);
 		SetInt ("CornScore", 100);
