@@ -8,22 +8,12 @@ using System.IO.Compression;
 
 namespace UnityEngine {
 	public sealed class Camera : Behaviour {
-		float? fixedAspect;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = new Color (0.19f, 0.3f, 0.47f, 0f);
+		public float fieldOfView { get; } = 60f;
 		public float aspect {
-			get { return fixedAspect ?? (float)Screen.width / Screen.height; }
-			set { fixedAspect = value; }
+			get { return (float)Screen.width / Screen.height; }
 		}
-		public void ResetAspect () { fixedAspect = null; }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		public static Camera main {
 			get {
@@ -70,18 +60,13 @@ namespace UnityEngine {
 			}
 			return new Vector3 ((nx + 1f) * 0.5f * Screen.width, (ny + 1f) * 0.5f * Screen.height, v.z);
 		}
-		public Vector3 ScreenToWorldPoint (Vector3 pixel) {
-			Ray r = ScreenPointToRay (pixel);
-			if (orthographic) return r.origin + r.direction * pixel.z;
-			return r.origin + r.direction * (pixel.z / Vector3.Dot (r.direction, transform.forward));
-		}
 	}
 
 	public class Renderer : Component {
 		internal Material shared = new Material ((Shader)null);
 		internal bool instanced;
 		public bool enabled { get; set; } = true;
-		public Material sharedMaterial { get { return shared; } set { shared = value; instanced = false; } }
+		public Material sharedMaterial { get { return shared; } }
 		public Material material {
 			get {
 				if (!instanced) {
@@ -91,19 +76,13 @@ namespace UnityEngine {
 				}
 				return shared;
 			}
-			set { shared = value; instanced = true; }
 		}
-		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value [0] : null; } }
-		public Material[] sharedMaterials { get { return new[] { shared }; } set { sharedMaterial = value.Length > 0 ? value [0] : null; } }
 		public Bounds bounds { get { return Engine.BoxOf (transform, Vector3.zero, Vector3.one); } }
 	}
-
-	public class MeshRenderer : Renderer { }
 
 	public class Collider : Component {
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody> (); } }
 		internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 LocalSize { get { return Vector3.one; } }
 		public Bounds bounds { get { return Engine.BoxOf (transform, LocalCenter, LocalSize); } }
@@ -127,7 +106,6 @@ namespace UnityEngine {
 			}
 			// A ray that starts inside the box does not hit it, as with the engine's physics.
 			if (tmin < 0f || tmin > distance) return false;
-			hitInfo.point = ray.GetPoint (tmin);
 			hitInfo.distance = tmin;
 			hitInfo.collider = this;
 			return true;
@@ -135,18 +113,15 @@ namespace UnityEngine {
 	}
 
 	public class BoxCollider : Collider {
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
+		public Vector3 center { get; }
+		public Vector3 size { get; } = Vector3.one;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalSize { get { return size; } }
 	}
 
 	public sealed class Rigidbody : Component {
 		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public float mass { get; set; } = 1f;
+		public bool isKinematic { get; }
 	}
 
 	public static class Physics {
@@ -163,29 +138,15 @@ namespace UnityEngine {
 			}
 			return any;
 		}
-		public static bool Raycast (Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) {
-			return Raycast (ray, out RaycastHit h, distance, layerMask);
-		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) {
-			return Raycast (new Ray (origin, direction), out hitInfo, distance, layerMask);
-		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) {
-			return Raycast (new Ray (origin, direction), out RaycastHit h, distance, layerMask);
-		}
 	}
 
 	public sealed class AudioClip : Object {
 		internal AudioClip (string name) { this.name = name; }
-		public float length { get { return 1f; } }
 	}
 
 	public sealed class AudioSource : Behaviour {
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
-		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public bool playOnAwake { get; set; } = true;
 		public bool isPlaying { get; private set; }
 		/// <summary>Every clip started by Play or PlayOneShot, in order; playedVolumes holds the volume of each.</summary>
 		public List<AudioClip> played = new List<AudioClip> ();
@@ -205,8 +166,6 @@ namespace UnityEngine {
 	}
 
 	public sealed class Shader : Object {
-		Shader (string name) { this.name = name; }
-		public static Shader Find (string name) { return new Shader (name); }
 	}
 
 	public class Material : Object {
@@ -234,8 +193,6 @@ namespace UnityEngine {
 
 		public Color color { get { return GetColor ("_Color"); } set { SetColor ("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture ("_MainTex"); } set { SetTexture ("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale ("_MainTex"); } set { SetTextureScale ("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset ("_MainTex"); } set { SetTextureOffset ("_MainTex", value); } }
 
 		public bool HasProperty (string n) { return floats.ContainsKey (n) || colors.ContainsKey (n) || textures.ContainsKey (n); }
 		public void SetFloat (string n, float v) { floats [n] = v; }
@@ -245,13 +202,12 @@ namespace UnityEngine {
 		public void SetTexture (string n, Texture v) { textures [n] = v; }
 		public Texture GetTexture (string n) { return textures.TryGetValue (n, out Texture v) ? v : null; }
 		public void SetTextureScale (string n, Vector2 v) { scales [n] = v; }
-		public Vector2 GetTextureScale (string n) { return scales.TryGetValue (n, out Vector2 v) ? v : Vector2.one; }
 		public void SetTextureOffset (string n, Vector2 v) { offsets [n] = v; }
 		public Vector2 GetTextureOffset (string n) { return offsets.TryGetValue (n, out Vector2 v) ? v : Vector2.zero; }
 		public bool SetPass (int pass) { return true; }
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
+	public enum TextureFormat { ARGB32 = 5 }
 
 	public class Texture : Object {
 		public virtual int width { get; set; }
@@ -260,21 +216,16 @@ namespace UnityEngine {
 
 	public sealed class Texture2D : Texture {
 		Color[] pixels;
-		public TextureFormat format { get; private set; }
 
 		public Texture2D (int width, int height) : this (width, height, TextureFormat.ARGB32, true) { }
 		public Texture2D (int width, int height, TextureFormat format, bool mipmap) {
 			base.width = width;
 			base.height = height;
-			this.format = format;
 			pixels = new Color [width * height];
 		}
-		public Color GetPixel (int x, int y) { return pixels [Mathf.Clamp (y, 0, height - 1) * width + Mathf.Clamp (x, 0, width - 1)]; }
 		public void SetPixel (int x, int y, Color c) {
 			if (x >= 0 && y >= 0 && x < width && y < height) pixels [y * width + x] = c;
 		}
-		public Color[] GetPixels () { return (Color[])pixels.Clone (); }
-		public void SetPixels (Color[] colors) { Array.Copy (colors, pixels, Math.Min (colors.Length, pixels.Length)); }
 		public void Apply (bool updateMipmaps = true, bool makeNoLongerReadable = false) { }
 		/// <summary>Nothing is drawn, so the screen reads as opaque black.</summary>
 		public void ReadPixels (Rect source, int destX, int destY, bool recalculateMipMaps = true) {
@@ -326,25 +277,20 @@ namespace UnityEngine {
 	}
 
 	public struct WebCamDevice {
-		internal WebCamDevice (string name) { this.name = name; isFrontFacing = false; }
+		internal WebCamDevice (string name) { this.name = name; }
 		public string name { get; private set; }
-		public bool isFrontFacing { get; private set; }
 	}
 
 	public sealed class WebCamTexture : Texture {
 		public static WebCamDevice[] devices { get { return new[] { new WebCamDevice ("stand-in camera") }; } }
 		public string deviceName { get; set; }
 		public bool isPlaying { get; private set; }
-		public WebCamTexture () : this ("stand-in camera") { }
 		public WebCamTexture (string deviceName) : this (deviceName, 640, 480) { }
-		public WebCamTexture (int width, int height) : this ("stand-in camera", width, height) { }
 		public WebCamTexture (string deviceName, int width, int height) {
 			this.deviceName = deviceName;
 			base.width = width;
 			base.height = height;
 		}
 		public void Play () { isPlaying = true; }
-		public void Pause () { isPlaying = false; }
-		public void Stop () { isPlaying = false; }
 	}
 }

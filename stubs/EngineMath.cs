@@ -7,32 +7,8 @@ namespace UnityEngine {
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public static Vector2 one { get { return new Vector2 (1, 1); } }
-		public static Vector2 up { get { return new Vector2 (0, 1); } }
-		public static Vector2 right { get { return new Vector2 (1, 0); } }
-		public float this [int i] {
-			get { return i == 0 ? x : y; }
-			set { if (i == 0) x = value; else y = value; }
-		}
-		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
-		public float sqrMagnitude { get { return x * x + y * y; } }
-		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public static float Distance (Vector2 a, Vector2 b) { return (a - b).magnitude; }
-		public static float Dot (Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
-		public static Vector2 Lerp (Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
-		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
-		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
-		public static Vector2 operator - (Vector2 a) { return new Vector2 (-a.x, -a.y); }
-		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
-		public static Vector2 operator * (float d, Vector2 a) { return a * d; }
-		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
-		public static bool operator == (Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 1e-10f; }
-		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-		public override bool Equals (object o) { return o is Vector2 v && v.x == x && v.y == y; }
-		public override int GetHashCode () { return HashCode.Combine (x, y); }
-		public override string ToString () { return string.Format ("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3 {
@@ -42,45 +18,23 @@ namespace UnityEngine {
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3 (0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 		public static Vector3 left { get { return new Vector3 (-1, 0, 0); } }
 		public float this [int i] {
 			get { return i == 0 ? x : i == 1 ? y : z; }
-			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
 		}
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { return Normalize (this); } }
-		public void Normalize () { this = Normalize (this); }
-		public void Scale (Vector3 s) { x *= s.x; y *= s.y; z *= s.z; }
-		public void Set (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 Normalize (Vector3 v) { float m = v.magnitude; return m > 1e-5f ? v / m : zero; }
-		public static float Magnitude (Vector3 v) { return v.magnitude; }
-		public static float SqrMagnitude (Vector3 v) { return v.sqrMagnitude; }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) {
 			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
-		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDelta) {
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			if (m <= maxDelta || m < 1e-6f) return target;
-			return current + d / m * maxDelta;
-		}
-		public static float Angle (Vector3 a, Vector3 b) {
-			return (float)Math.Acos (Mathf.Clamp (Dot (a.normalized, b.normalized), -1f, 1f)) * Mathf.Rad2Deg;
-		}
-		public static Vector3 Min (Vector3 a, Vector3 b) { return new Vector3 (Math.Min (a.x, b.x), Math.Min (a.y, b.y), Math.Min (a.z, b.z)); }
-		public static Vector3 Max (Vector3 a, Vector3 b) { return new Vector3 (Math.Max (a.x, b.x), Math.Max (a.y, b.y), Math.Max (a.z, b.z)); }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
@@ -123,7 +77,6 @@ namespace UnityEngine {
 				}
 				return new Vector3 (Wrap (ex * Mathf.Rad2Deg), Wrap (ey * Mathf.Rad2Deg), Wrap (ez * Mathf.Rad2Deg));
 			}
-			set { this = Euler (value); }
 		}
 		static float Wrap (float a) { a %= 360f; if (a < 0) a += 360f; return a >= 359.9999f ? 0 : a; }
 		public static Quaternion Inverse (Quaternion q) {
@@ -135,24 +88,6 @@ namespace UnityEngine {
 		public static float Angle (Quaternion a, Quaternion b) {
 			float d = Math.Min (Math.Abs (Dot (a, b)), 1f);
 			return (float)Math.Acos (d) * 2f * Mathf.Rad2Deg;
-		}
-		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) {
-			t = Mathf.Clamp01 (t);
-			if (Dot (a, b) < 0) b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
-			return Norm (new Quaternion (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) {
-			t = Mathf.Clamp01 (t);
-			float d = Dot (a, b);
-			if (d < 0) { b = new Quaternion (-b.x, -b.y, -b.z, -b.w); d = -d; }
-			if (d > 0.9995f) return Lerp (a, b, t);
-			double th = Math.Acos (d), s = Math.Sin (th);
-			float wa = (float)(Math.Sin ((1 - t) * th) / s), wb = (float)(Math.Sin (t * th) / s);
-			return new Quaternion (a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-		static Quaternion Norm (Quaternion q) {
-			float n = (float)Math.Sqrt (Dot (q, q));
-			return n < 1e-9f ? identity : new Quaternion (q.x / n, q.y / n, q.z / n, q.w / n);
 		}
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
 			return new Quaternion (
@@ -166,135 +101,64 @@ namespace UnityEngine {
 			Vector3 t = 2f * Vector3.Cross (u, v);
 			return v + q.w * t + Vector3.Cross (u, t);
 		}
-		public static bool operator == (Quaternion a, Quaternion b) { return Dot (a, b) > 0.999999f; }
-		public static bool operator != (Quaternion a, Quaternion b) { return !(a == b); }
-		public override bool Equals (object o) { return o is Quaternion q && q.x == x && q.y == y && q.z == z && q.w == w; }
-		public override int GetHashCode () { return HashCode.Combine (x, y, z, w); }
-		public override string ToString () { return string.Format ("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
 	public struct Color {
 		public float r, g, b, a;
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this (r, g, b, 1f) { }
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 		public static Color black { get { return new Color (0, 0, 0, 1); } }
 		public static Color clear { get { return new Color (0, 0, 0, 0); } }
-		public static Color red { get { return new Color (1, 0, 0, 1); } }
-		public static Color green { get { return new Color (0, 1, 0, 1); } }
-		public static Color blue { get { return new Color (0, 0, 1, 1); } }
-		public static Color yellow { get { return new Color (1, 0.92156863f, 0.015686275f, 1); } }
-		public static Color gray { get { return new Color (0.5f, 0.5f, 0.5f, 1); } }
-		public static Color grey { get { return gray; } }
-		public static Color Lerp (Color a, Color b, float t) {
-			t = Mathf.Clamp01 (t);
-			return new Color (a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-		public static Color operator + (Color a, Color b) { return new Color (a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
-		public static Color operator - (Color a, Color b) { return new Color (a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
-		public static Color operator * (Color a, Color b) { return new Color (a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
-		public static Color operator * (Color a, float d) { return new Color (a.r * d, a.g * d, a.b * d, a.a * d); }
-		public static Color operator * (float d, Color a) { return a * d; }
-		public static Color operator / (Color a, float d) { return new Color (a.r / d, a.g / d, a.b / d, a.a / d); }
-		public static bool operator == (Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
-		public static bool operator != (Color a, Color b) { return !(a == b); }
-		public override bool Equals (object o) { return o is Color c && c == this; }
-		public override int GetHashCode () { return HashCode.Combine (r, g, b, a); }
-		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Rect {
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
-		public Vector2 center { get { return new Vector2 (x + width / 2, y + height / 2); } }
-		public bool Contains (Vector2 p) { return p.x >= x && p.x < xMax && p.y >= y && p.y < yMax; }
-		public bool Contains (Vector3 p) { return Contains (new Vector2 (p.x, p.y)); }
-		public override string ToString () { return string.Format ("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 
 	public struct Ray {
 		Vector3 o, d;
 		public Ray (Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
-		public Vector3 origin { get { return o; } set { o = value; } }
-		public Vector3 direction { get { return d; } set { d = value.normalized; } }
-		public Vector3 GetPoint (float distance) { return o + d * distance; }
-		public override string ToString () { return "Origin: " + o + ", Dir: " + d; }
+		public Vector3 origin { get { return o; } }
+		public Vector3 direction { get { return d; } }
 	}
 
 	public struct Bounds {
 		Vector3 c, e;
 		public Bounds (Vector3 center, Vector3 size) { c = center; e = size * 0.5f; }
-		public Vector3 center { get { return c; } set { c = value; } }
-		public Vector3 size { get { return e * 2f; } set { e = value * 0.5f; } }
-		public Vector3 extents { get { return e; } set { e = value; } }
+		public Vector3 size { get { return e * 2f; } }
 		public Vector3 min { get { return c - e; } }
 		public Vector3 max { get { return c + e; } }
-		public bool Contains (Vector3 p) {
-			Vector3 lo = min, hi = max;
-			return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
-		}
 		public bool Intersects (Bounds o) {
 			Vector3 a = min, b = max, p = o.min, q = o.max;
 			return a.x <= q.x && b.x >= p.x && a.y <= q.y && b.y >= p.y && a.z <= q.z && b.z >= p.z;
 		}
-		public override string ToString () { return "Center: " + c + ", Extents: " + e; }
 	}
 
 	public struct RaycastHit {
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Collider collider { get; set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public static class Mathf {
 		public const float PI = (float)Math.PI;
 		public const float Infinity = float.PositiveInfinity;
-		public const float NegativeInfinity = float.NegativeInfinity;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
-		public static readonly float Epsilon = float.Epsilon;
 		public static float Abs (float f) { return Math.Abs (f); }
-		public static int Abs (int i) { return Math.Abs (i); }
-		public static float Min (float a, float b) { return a < b ? a : b; }
-		public static int Min (int a, int b) { return a < b ? a : b; }
 		public static float Max (float a, float b) { return a > b ? a : b; }
-		public static int Max (int a, int b) { return a > b ? a : b; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float InverseLerp (float a, float b, float v) { return a == b ? 0f : Clamp01 ((v - a) / (b - a)); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
-		public static float Tan (float f) { return (float)Math.Tan (f); }
-		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
 		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
-		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static float Ceil (float f) { return (float)Math.Ceiling (f); }
-		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
 		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
 		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
-		public static float Repeat (float t, float length) { return t - Floor (t / length) * length; }
-		public static float PingPong (float t, float length) { t = Repeat (t, length * 2f); return length - Abs (t - length); }
 		public static bool Approximately (float a, float b) {
 			return Math.Abs (b - a) < Math.Max (1e-6f * Math.Max (Math.Abs (a), Math.Abs (b)), float.Epsilon * 8);
 		}
 		public static float MoveTowards (float current, float target, float maxDelta) {
 			if (Math.Abs (target - current) <= maxDelta) return target;
 			return current + Sign (target - current) * maxDelta;
-		}
-		public static float SmoothDamp (float current, float target, ref float currentVelocity, float smoothTime) {
-			return SmoothDamp (current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
 		}
 		public static float SmoothDamp (float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed) {
 			return SmoothDamp (current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
@@ -323,10 +187,8 @@ namespace UnityEngine {
 
 	public static class Random {
 		static System.Random rng = new System.Random (0);
-		static int seedValue;
 		public static int seed {
-			get { return seedValue; }
-			set { seedValue = value; rng = new System.Random (value); }
+			set { rng = new System.Random (value); }
 		}
 		public static float value { get { return (float)rng.NextDouble (); } }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }

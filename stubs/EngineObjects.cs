@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum Space { World = 0, Self = 1 }
+	public enum Space { Self = 1 }
 
 	public class Object {
 		internal bool destroyed;
@@ -28,15 +28,11 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) { return !IsNull (o); }
 
 		public static void Destroy (Object obj, float t = 0f) { Engine.Destroy (obj, t); }
-		public static void DestroyImmediate (Object obj) { Engine.DestroyNow (obj); }
 		public static void DontDestroyOnLoad (Object target) {
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.keep = true;
 		}
 		public static Object Instantiate (Object original) { return Engine.Clone (original, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			return Engine.Clone (original, true, position, rotation);
-		}
 		internal Object ShallowCopy () { return (Object)MemberwiseClone (); }
 	}
 
@@ -45,14 +41,10 @@ namespace UnityEngine {
 		internal bool prefab, keep, activeFlag = true;
 		string tagName = "Untagged";
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name) {
 			this.name = name;
 			Engine.objects.Add (this);
 			Attach (new Transform ());
-		}
-		public GameObject (string name, params Type[] components) : this (name) {
-			foreach (Type t in components) AddComponent (t);
 		}
 
 		public Transform transform { get { return (Transform)components [0]; } }
@@ -71,7 +63,6 @@ namespace UnityEngine {
 			activeFlag = value;
 			if (value) Engine.AwakeTree (this);
 		}
-		public bool CompareTag (string t) { return tagName == t; }
 
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
@@ -105,12 +96,6 @@ namespace UnityEngine {
 				if (c.GetType ().Name == type) return c;
 			return null;
 		}
-		public T[] GetComponents<T> () where T : Component {
-			List<T> found = new List<T> ();
-			foreach (Component c in components)
-				if (c is T t) found.Add (t);
-			return found.ToArray ();
-		}
 		public T GetComponentInChildren<T> () where T : Component { return (T)GetComponentInChildren (typeof (T)); }
 		public Component GetComponentInChildren (Type type) {
 			Component c = GetComponent (type);
@@ -122,16 +107,10 @@ namespace UnityEngine {
 			}
 			return null;
 		}
-		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : Component {
-			List<T> found = new List<T> ();
-			Engine.Collect (this, includeInactive, found);
-			return found.ToArray ();
-		}
 
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			Engine.Send (this, methodName, value, options == SendMessageOptions.RequireReceiver);
 		}
-		public void SendMessage (string methodName, SendMessageOptions options) { SendMessage (methodName, null, options); }
 
 		public static GameObject Find (string name) {
 			if (name.Contains ("/")) {
@@ -168,27 +147,17 @@ namespace UnityEngine {
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public bool CompareTag (string t) { return owner.tag == t; }
 
 		public Renderer renderer { get { return owner.renderer; } }
 		public Collider collider { get { return owner.collider; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public Camera camera { get { return owner.camera; } }
 		public AudioSource audio { get { return owner.audio; } }
 
 		public T GetComponent<T> () where T : Component { return owner.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return owner.GetComponent (type); }
-		public Component GetComponent (string type) { return owner.GetComponent (type); }
-		public T[] GetComponents<T> () where T : Component { return owner.GetComponents<T> (); }
 		public T GetComponentInChildren<T> () where T : Component { return owner.GetComponentInChildren<T> (); }
-		public Component GetComponentInChildren (Type type) { return owner.GetComponentInChildren (type); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : Component {
-			return owner.GetComponentsInChildren<T> (includeInactive);
-		}
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			owner.SendMessage (methodName, value, options);
 		}
-		public void SendMessage (string methodName, SendMessageOptions options) { owner.SendMessage (methodName, null, options); }
 	}
 
 	public class Behaviour : Component {
@@ -205,22 +174,11 @@ namespace UnityEngine {
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			Engine.AddInvoke (this, methodName, time, repeatRate);
 		}
-		public void CancelInvoke () { Engine.invokes.RemoveAll (i => i.target == this); }
-		public void CancelInvoke (string methodName) { Engine.invokes.RemoveAll (i => i.target == this && i.method == methodName); }
-		public bool IsInvoking () { return Engine.invokes.Exists (i => i.target == this); }
-		public bool IsInvoking (string methodName) { return Engine.invokes.Exists (i => i.target == this && i.method == methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
-		public Coroutine StartCoroutine (string methodName, object value = null) {
-			return Engine.Call (this, methodName, value, true) as Coroutine;
-		}
-		public void StopAllCoroutines () {
-			foreach (Coroutine c in Engine.coroutines)
-				if (c.owner == this) c.done = true;
-		}
 	}
 
-	public sealed class Transform : Component, IEnumerable {
+	public sealed class Transform : Component {
 		Vector3 lp;
 		Quaternion lr = Quaternion.identity;
 		Vector3 ls = Vector3.one;
@@ -279,15 +237,6 @@ namespace UnityEngine {
 			}
 			return t;
 		}
-		public bool IsChildOf (Transform p) {
-			for (Transform t = this; t != null; t = t.up_)
-				if (t == p) return true;
-			return false;
-		}
-		public void DetachChildren () {
-			foreach (Transform c in children.ToArray ()) c.parent = null;
-		}
-		public IEnumerator GetEnumerator () { return children.ToArray ().GetEnumerator (); }
 
 		public Vector3 TransformPoint (Vector3 p) {
 			Vector3 v = lr * Vector3.Scale (ls, p) + lp;
@@ -298,7 +247,6 @@ namespace UnityEngine {
 			return Div (Quaternion.Inverse (lr) * (v - lp), ls);
 		}
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 		static Vector3 Div (Vector3 a, Vector3 b) {
 			return new Vector3 (b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 		}
@@ -315,11 +263,6 @@ namespace UnityEngine {
 			else rotation = q * rotation;
 		}
 		public void Rotate (float x, float y, float z, Space relativeTo = Space.Self) { Rotate (new Vector3 (x, y, z), relativeTo); }
-		public void Rotate (Vector3 axis, float angle, Space relativeTo = Space.Self) {
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			if (relativeTo == Space.Self) lr = lr * q;
-			else rotation = q * rotation;
-		}
 		/// <summary>Unity 4's obsolete form: the angle is in radians, the axis local.</summary>
 		public void RotateAroundLocal (Vector3 axis, float angle) { lr = lr * Quaternion.AngleAxis (angle * Mathf.Rad2Deg, axis); }
 	}

@@ -101,7 +101,6 @@ namespace UnityEngine {
 		}
 		public static void SetScreen (int width, int height) { Screen.width = width; Screen.height = height; }
 		public static DeviceOrientation DeviceOrientation {
-			get { return Input.deviceOrientation; }
 			set { Input.deviceOrientation = value; }
 		}
 		public static AudioClip MakeClip (string name) { return new AudioClip (name); }
@@ -156,13 +155,6 @@ namespace UnityEngine {
 					if (t != null && t.Name == name && typeof (Component).IsAssignableFrom (t)) return t;
 			}
 			throw new ArgumentException ("no component class named " + name);
-		}
-
-		internal static void Collect<T> (GameObject go, bool includeInactive, List<T> found) where T : Component {
-			if (!includeInactive && !go.activeFlag) return;
-			foreach (Component c in go.components)
-				if (c is T t) found.Add (t);
-			foreach (Transform child in go.transform.children) Collect (child.gameObject, includeInactive, found);
 		}
 
 		internal static Bounds BoxOf (Transform t, Vector3 center, Vector3 size) {

@@ -5,10 +5,9 @@ using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine {
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum DeviceOrientation { Unknown, LandscapeLeft = 3, LandscapeRight, FaceUp }
+	public enum ScreenOrientation { LandscapeLeft = 3, LandscapeRight }
+	public enum ThreadPriority { Normal = 2, High = 4 }
 
 	public static class Time {
 		public static float deltaTime { get; internal set; }
@@ -36,8 +35,6 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName { get; internal set; } = "";
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 		public static string dataPath {
 			get {
 				string path = Path.Combine (Path.GetTempPath (), "standin-data");
@@ -56,12 +53,8 @@ namespace UnityEngine {
 		public static void SetInt (string key, int value) { values [key] = value; }
 		public static float GetFloat (string key, float defaultValue = 0f) { return values.TryGetValue (key, out object v) && v is float f ? f : defaultValue; }
 		public static void SetFloat (string key, float value) { values [key] = value; }
-		public static string GetString (string key, string defaultValue = "") { return values.TryGetValue (key, out object v) && v is string s ? s : defaultValue; }
-		public static void SetString (string key, string value) { values [key] = value; }
 		public static bool HasKey (string key) { return values.ContainsKey (key); }
-		public static void DeleteKey (string key) { values.Remove (key); }
 		public static void DeleteAll () { values.Clear (); }
-		public static void Save () { }
 	}
 
 	public static class Resources {
@@ -73,28 +66,18 @@ namespace UnityEngine {
 	public static class Debug {
 		static string Text (object message) { return message == null ? "Null" : message.ToString (); }
 		public static void Log (object message) { Player.Log.Add (Text (message)); }
-		public static void Log (object message, Object context) { Log (message); }
-		public static void LogWarning (object message) { Player.Log.Add ("Warning: " + Text (message)); }
-		public static void LogWarning (object message, Object context) { LogWarning (message); }
 		public static void LogError (object message) { Player.Log.Add ("Error: " + Text (message)); }
-		public static void LogError (object message, Object context) { LogError (message); }
-		public static void LogException (System.Exception exception) { Player.Log.Add ("Exception: " + exception); }
 	}
 
 	/// <summary>No renderer: the vertices of lines drawn in the last frame are kept in LastLines.</summary>
 	public static class GL {
-		public const int TRIANGLES = 4, TRIANGLE_STRIP = 5, QUADS = 7, LINES = 1;
+		public const int LINES = 1;
 		public static readonly List<Vector3> LastLines = new List<Vector3> ();
 		static int mode = -1;
 		public static void LoadOrtho () { }
-		public static void LoadIdentity () { }
-		public static void PushMatrix () { }
-		public static void PopMatrix () { }
-		public static void Color (Color c) { }
 		public static void Begin (int m) { mode = m; }
 		public static void End () { mode = -1; }
 		public static void Vertex (Vector3 v) { if (mode == LINES) LastLines.Add (v); }
-		public static void Vertex3 (float x, float y, float z) { Vertex (new Vector3 (x, y, z)); }
 	}
 
 	public static class SystemInfo {
@@ -112,9 +95,6 @@ namespace UnityEngine {
 
 	public class AsyncOperation : YieldInstruction {
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction {
