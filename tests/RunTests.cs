@@ -124,7 +124,9 @@ public class RunTests : Scene {
 
 	[Theory, InlineData (0), InlineData (1)]
 	public void PaidRunGoesOneTwoRandomThreeRandomNeverRepeating (int third) {
-		PlayerPrefs.SetInt ("NewSceneClock", 521);
+		IAPnewscene store = new GameObject ("IAPnewscene").AddComponent<IAPnewscene> ();
+		store.gui_fullscreen = new GameObject ("FullScreen");
+		store.SendMessage ("NewSceneUnclock");
 		PlayerPrefs.SetInt ("ThirdThrough", third);
 		Game ();
 		List<int> lands = Lands (6100);
