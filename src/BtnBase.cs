@@ -36,7 +36,8 @@ public class BtnBase : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// True when the pointer, seen through any enabled camera, is on this object's enabled collider.
+	/// True when this object's enabled collider is the nearest hit of the pointer's ray through any
+	/// enabled camera, so a collider in front of it, such as a shown mask's, keeps the press off it.
 	/// </summary>
 	bool IsPointerOver () {
 		if (collider == null || !collider.enabled) {
@@ -46,7 +47,7 @@ public class BtnBase : MonoBehaviour {
 		for (int i = 0; i < cameras.Length; i++) {
 			Ray ray = cameras[i].ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
-			if (collider.Raycast (ray, out hit, Mathf.Infinity)) {
+			if (Physics.Raycast (ray, out hit, Mathf.Infinity) && hit.collider == collider) {
 				return true;
 			}
 		}

@@ -33,7 +33,7 @@ public class ItemTests : Scene {
 		if (b is StartItemBtnBase) b.priceTag = Obj ("price", null, go);
 		return b;
 	}
-	static Transform[] Slots (params float[] xs) => xs.Select (x => MakeObject ("PS", new Vector3 (x, 0, 0)).transform).ToArray ();
+	static Transform[] Slots (params float[] xs) => xs.Select (x => { var ps = Obj ("PS").transform; ps.position = new Vector3 (x, 0, 0); return ps; }).ToArray ();
 	static ItemsController MakeItems () {
 		var items = Obj ("Items").AddComponent<ItemsController> ();
 		items.Btns = new ItemBtnBase[] { Btn<ItemBtnBlockItemAdd> ("props_CornRescue"), Btn<ItemBtnCornProtection> ("props_CornProtection"), Btn<ItemBtnShockAbsorber> ("props_ShockAbsorber"), Btn<ItemBtnSpeedUp> ("props_RescueCar") };

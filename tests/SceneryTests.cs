@@ -128,7 +128,7 @@ public class SceneryTests : Scene {
 		GameObject[][] pages = sizes.Select ((n, p) => Enumerable.Range (0, n).Select (i => Sprite ("s" + p + i, new Vector3 (i, p - 4, 0))).ToArray ()).ToArray ();
 		for (int p = 0; p < 8; p++) typeof (CartoonDirector).GetField ("CartoonSprites0" + (p + 1)).SetValue (d, pages[p]);
 		CartoonBtn btn = Sprite ("Btn", new Vector3 (50, 0, 0)).AddComponent<CartoonBtn> ();
-		btn.matchPS = new Vector3 (3, 0, 0);
+		btn.matchPS = new Vector3 (3, 0, -1);
 		btn.director = d;
 		d.Cartoon_Btn = btn.gameObject;
 		GameObject back = MakeObject ("Back", new Vector3 (100, 0, 0));

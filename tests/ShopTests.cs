@@ -16,9 +16,9 @@ public class ShopTests : Scene {
 		Obj ("Showcase", 10, 0, null, 2.3f);
 		dlg = Obj ("GoodsDialogue", -25, -20, null, -270);
 		show = Obj ("ShowGoodsDialogue", -25, -50, null, -270);
-		bg = Obj ("Bg");
-		up = Obj ("Up");
-		(limit = Obj ("Limit")).AddComponent<LimitTagView> ();
+		(bg = Obj ("Bg")).collider.enabled = false;
+		(up = Obj ("Up")).collider.enabled = false;
+		(limit = Obj ("Limit", -6, -1.5f)).AddComponent<LimitTagView> ();
 		(note = MakePrefab ("GoodsNote")).tag = "GoodsNote";
 		price = Num<PriceNum> (Obj ("NotePrice", 0, 5, dlg));
 		pay = Obj ("Pay", 1, 5, dlg);
@@ -202,12 +202,17 @@ public class ShopTests : Scene {
 	public void TopUpView () {
 		Press (more1);
 		Assert.True (share.enabled && !goods.enabled && goods.transform.position.y == 20);
-		Press (back1);
-		Assert.True (!share.enabled && goods.enabled && goods.transform.position.y == -20);
 		var s = Obj ("Award").AddComponent<ShareAwardShow> ();
-		Set (s, "awardTips", Obj ("Tips"), "mask", Obj ("Mask"), "successTips", Obj ("Ok"));
+		Set (s, "awardTips", Obj ("Tips"), "mask", Obj ("Mask", -4, 4, null, -1), "successTips", Obj ("Ok"));
+		RunFrames (1);
 		for (int i = 0; i < 11; i++) s.gameObject.SendMessage ("ShowTime");
 		Assert.True (GetInt ("CornScore") == 500 && s.successTips.renderer.enabled && !s.awardTips.renderer.enabled);
+		Press (back1);
+		Assert.True (share.enabled && !goods.enabled);
+		RunSeconds (4);
+		Assert.False (s.mask.collider.enabled);
+		Press (back1);
+		Assert.True (!share.enabled && goods.enabled && goods.transform.position.y == -20);
 		Press (Btn ("BtnBack_shop", -2, 4));
 		Assert.Equal ("menu", Application.loadedLevelName);
 		AssertNoErrors ();

@@ -119,7 +119,7 @@ public class StoreTests : Scene {
 		GameObject panel = MakeOfferPanel ();
 		new GameObject ("BtnGetFull").AddComponent<BtnGetFullView> ();
 		GameObject push = MakeObject ("Push", new Vector3 (0, 3, 0));
-		MakeButton<BtnTuiSongClose> ("Close", new Vector3 (0, 3, 0), push);
+		MakeButton<BtnTuiSongClose> ("Close", new Vector3 (0, 3, -1), push);
 		Press (GameObject.Find ("Buy"));
 		Assert.Equal (new Vector3 (0, 0, 10), buy.transform.localPosition);
 		Assert.Equal ("Pay 0.99$ to get New Scene", buy.textMesh.shownText);
@@ -144,7 +144,7 @@ public class StoreTests : Scene {
 		mask.priceTag = MakeObject ("PriceTag");
 		IAPnewscene store = new GameObject ("IAPnewscene").AddComponent<IAPnewscene> ();
 		store.gui_fullscreen = MakeObject ("Unlocked", new Vector3 (0, 3, 0));
-		GameObject ok = MakeButton<IAPnewsceneOK> ("OK", new Vector3 (0, 3, 0), store.gui_fullscreen).gameObject;
+		GameObject ok = MakeButton<IAPnewsceneOK> ("OK", new Vector3 (0, 3, -1), store.gui_fullscreen).gameObject;
 		Transform flash = MakeButton<IAPnewsceneFlash> ("Flash", Vector3.zero, store.gui_fullscreen).transform;
 		store.gui_fullscreen.SetActive (false);
 		PlayerPrefs.SetInt ("props_HeadStart", 1);
