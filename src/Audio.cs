@@ -36,14 +36,15 @@ public class Audio : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Takes the music of state. A different clip stops the music, so the caller starts it again;
-	/// the same clip goes on playing.
+	/// Takes the music of state, at the saved music volume. A different clip stops the music, so the
+	/// caller starts it again; the same clip goes on playing.
 	/// </summary>
 	public void SwitchState (int state) {
 		if (audio.clip != musics[state]) {
 			audio.Stop ();
 			audio.clip = musics[state];
 		}
+		SetMusicVol ();
 	}
 
 	/// <summary>

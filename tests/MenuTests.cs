@@ -191,12 +191,18 @@ public class MenuTests : Scene {
 	[Fact]
 	public void PerfectIsShitWipesSavesAndReloadsMenu () {
 		MakeCamera ();
-		MakeAudio ();
+		Audio audio = MakeAudio ();
+		audio.gameObject.AddComponent<NoDestroy> ();
+		Player.SetLevelBuilder ("menu", () => new GameObject ("SwitchAudioState").AddComponent<SwitchAudioState> ());
 		PlayerPrefs.SetInt ("CornScore", 5);
-		PlayerPrefs.SetFloat ("musicVol", 0.5f);
+		PlayerPrefs.SetFloat ("musicVol", 0);
 		Press (MakeButton<PerfectIsShit> ("PerfectIsShit").gameObject);
+		Assert.Equal (0f, audio.audio.volume);
+		Player.RunFrames (1);
 		Assert.Equal ("menu", Application.loadedLevelName);
 		Assert.False (PlayerPrefs.HasKey ("CornScore") || PlayerPrefs.HasKey ("musicVol"));
+		Assert.True (audio.audio.isPlaying);
+		Assert.Equal (1f, audio.audio.volume);
 		AssertNoErrors ();
 	}
 
