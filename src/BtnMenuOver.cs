@@ -59,6 +59,8 @@ public class BtnMenuOver : Btn
 				}
 				
 				Application.LoadLevel ("menu");
+				// Time may still be frozen by the pause; the menu runs at normal speed.
+				Time.timeScale = 1;
 				
 				AudioSingle cs = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
 				cs.StopAudio();

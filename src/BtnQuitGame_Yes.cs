@@ -64,6 +64,8 @@ public class BtnQuitGame_Yes : BtnNormalBase
 					
 					
 					Application.LoadLevel ("menu");
+					// The quit is confirmed in the pause, so time resumes here too.
+					Time.timeScale = 1;
 				}else if(FuncTag == 1){
 					Application.LoadLevel ("game");
 					

@@ -80,7 +80,7 @@ public class CarShowcase : MonoBehaviour
 	{
 		GameObject old_car = GameObject.FindWithTag("Player");
 		if(old_car)
-			Destroy(old_car);
+			DestroyImmediate(old_car);
 
 		car = (GameObject)Instantiate(prefab_body[index]);
 		car.transform.parent = transform.parent;

@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class ItemCardImmediateBase : MonoBehaviour {
 	public StateMachine<ItemCardImmediateBase> m_pStateMachine;
+	// When this card entered its current state; each card keeps its own.
+	public float enterTime=0;
 
 	protected void BaseStart () {
 		m_pStateMachine=new StateMachine<ItemCardImmediateBase>(this);

@@ -1,11 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Shared singleton state: enterTime is overwritten by every card that enters, so cards entering at
-/// different times share one timer.
+/// Shared singleton state: each card's one second is timed from its own enterTime.
 /// </summary>
 public class ItemCardImmediateBase_NormalState : State<ItemCardImmediateBase>{
-	private float enterTime=0;
 	private static ItemCardImmediateBase_NormalState instance;
 	
 	public static ItemCardImmediateBase_NormalState  Instance(){
@@ -15,11 +13,11 @@ public class ItemCardImmediateBase_NormalState : State<ItemCardImmediateBase>{
 		return instance;
 	}
 	public override void Enter(ItemCardImmediateBase Entity){
-		enterTime=Time.time;
+		Entity.enterTime=Time.time;
 	}
 	public  override void Execute(ItemCardImmediateBase Entity){
 		// After one second the card fires its effect.
-		if(Time.time-enterTime>1f){
+		if(Time.time-Entity.enterTime>1f){
 			Entity.GetFSM().ChangeState(ItemCardImmediateBase_WorkingState.Instance());
 		}
 	}

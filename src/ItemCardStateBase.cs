@@ -8,6 +8,8 @@ public class ItemCardStateBase : MonoBehaviour {
 	public StateMachine<ItemCardStateBase> m_pStateMachine;
 	public float workingTime=5;
 	public Vector3 showScale=new Vector3(0.06774856f, 1f, 0.1082056f);
+	// When this card entered its current state; each card keeps its own.
+	public float enterTime=0;
 
 	// Use this for initialization
 	protected  void BaseStart () {

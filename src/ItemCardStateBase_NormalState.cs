@@ -1,11 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Singleton normal state for timed cards; the 0.8 second delay is measured from the last Enter of
-/// any card.
+/// Singleton normal state for timed cards; the 0.8 second delay is measured from each card's own
+/// Enter.
 /// </summary>
 public class ItemCardStateBase_NormalState : State<ItemCardStateBase>{
-	private float enterTime=0;
 	private static ItemCardStateBase_NormalState instance;
 	
 	public static ItemCardStateBase_NormalState  Instance(){
@@ -15,10 +14,10 @@ public class ItemCardStateBase_NormalState : State<ItemCardStateBase>{
 		return instance;
 	}
 	public override void Enter(ItemCardStateBase Entity){
-		enterTime=Time.time;
+		Entity.enterTime=Time.time;
 	}
 	public  override void Execute(ItemCardStateBase Entity){
-		if(Time.time-enterTime>0.8){
+		if(Time.time-Entity.enterTime>0.8){
 			Entity.GetFSM().ChangeState(ItemCardStateBase_WorkingState.Instance());
 		}
 	}

@@ -5,7 +5,6 @@ using UnityEngine;
 /// then ends it.
 /// </summary>
 public class ItemCardStateBase_WorkingState : State<ItemCardStateBase>{
-	private float enterTime=0;
 	private int blindTimes=3;
 	private int blindTime=2;
 	private static ItemCardStateBase_WorkingState instance;
@@ -17,7 +16,7 @@ public class ItemCardStateBase_WorkingState : State<ItemCardStateBase>{
 		return instance;
 	}
 	public override void Enter(ItemCardStateBase Entity){
-		enterTime=Time.time;
+		Entity.enterTime=Time.time;
 		Vector3 temp = GameObject.FindWithTag("ItemCardPS").transform.localPosition;
 		Entity.transform.parent =GameObject.FindWithTag("ItemCardPS").transform.parent;
 		Entity.transform.localScale =Entity.showScale;
@@ -27,7 +26,7 @@ public class ItemCardStateBase_WorkingState : State<ItemCardStateBase>{
 	public  override void Execute(ItemCardStateBase Entity){
 		Entity.UpdateWorking();
 		// Seconds left. Example: workingTime 5 entered at t=10 leaves 1.5 at t=13.5.
-		float timeTemp=Entity.workingTime+enterTime-Time.time;
+		float timeTemp=Entity.workingTime+Entity.enterTime-Time.time;
 		if(timeTemp<blindTime){
 			// With 2 seconds and 3 blinks each phase lasts 1/3 second; odd phases hide the
 			// renderer.

@@ -11,7 +11,7 @@ public class MyMethods{
 		for(int i=0;i<MyValues.btnTags.Length;i++){
 			GameObject[] go = GameObject.FindGameObjectsWithTag(MyValues.btnTags[i]);
 			for(int j=0;j<go.Length;j++){
-				go[j].tag = string.Empty;
+				go[j].tag = "Untagged";
 			}
 		}
 	}

@@ -140,6 +140,10 @@ public class NumbersController_NormalState : State<NumbersController> {
                     landsController.nextLandsType = 3;
                     break;
                 case 5:
+                    // Step 3 may have been skipped in a transition; the all-through state needs
+                    // both flags, else no branch below picks a stage again.
+                    isThirdThrough = 1;
+                    PlayerPrefs.SetInt("ThirdThrough", 1);
                     isAllThrough = 1;
                     PlayerPrefs.SetInt("AllThrough", 1);
                     if (landsController.curLandsType <= realityIndex)

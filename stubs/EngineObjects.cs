@@ -28,6 +28,7 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) { return !IsNull (o); }
 
 		public static void Destroy (Object obj, float t = 0f) { Engine.Destroy (obj, t); }
+		public static void DestroyImmediate (Object obj) { Engine.DestroyNow (obj); }
 		public static void DontDestroyOnLoad (Object target) {
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.keep = true;
@@ -49,7 +50,14 @@ namespace UnityEngine {
 
 		public Transform transform { get { return (Transform)components [0]; } }
 		public GameObject gameObject { get { return this; } }
-		public string tag { get { return tagName; } set { tagName = value; } }
+		/// <summary>As in the engine, a tag must be one the project defines, and no defined tag is empty.</summary>
+		public string tag {
+			get { return tagName; }
+			set {
+				if (string.IsNullOrEmpty (value)) throw new ArgumentException ("Tag: " + value + " is not defined.");
+				tagName = value;
+			}
+		}
 		public int layer { get; set; }
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy {

@@ -110,8 +110,8 @@ public class ButtonTests : Scene {
 		MyMethods.cleanTags ();
 		Press (pause.gameObject);
 
-		Assert.Equal ("", pause.tag);
-		Assert.Equal ("", sun.tag);
+		Assert.Equal ("Untagged", pause.tag);
+		Assert.Equal ("Untagged", sun.tag);
 		Assert.Equal ("Audio", audio.tag);
 		Assert.Equal (1f, Time.timeScale);
 		AssertNoErrors ();

@@ -93,6 +93,7 @@ public class ItemTests : Scene {
 		Equal (12, straws.StrongerStraw.gameObject.layer);
 		Equal (new[] { "DoubleCorn", "Stone2Corn" }, new[] { others [1].tag, others [2].tag });
 		Equal (new[] { 43, 43, 46, 46 }, Sounds (audio));
+		MakeButton<ItemCardStone2Corn> ("Late");
 		var mouse = Obj ("mouse", "partOfMouse");
 		TempValue.isProtected = false;
 		RunFrames (2);

@@ -101,10 +101,12 @@ public class PauseTests : Scene {
 		PlayerPrefs.SetInt ("AllThrough", all);
 		TempValue.curLandsType = land;
 		UnityEngine.Random.seed = seed;
+		Time.timeScale = 0;
 
 		Press (btn.gameObject);
 
 		Assert.Equal ("menu", Application.loadedLevelName);
+		Assert.Equal (1f, Time.timeScale);
 		Assert.False (single.isPlaying);
 		AssertNoErrors ();
 		return PlayerPrefs.GetInt ("FirstLand", -1);

@@ -17,7 +17,7 @@ public class RunTests : Scene {
 		go.tag = tag;
 		return go;
 	}
-	static Numbers Num (string tag = "") {
+	static Numbers Num (string tag = "Untagged") {
 		Numbers n = Obj (tag).AddComponent<Numbers> ();
 		n.numbersObj = new GameObject[0];
 		return n;
@@ -136,6 +136,23 @@ public class RunTests : Scene {
 		Assert.InRange (lands [5], 0, 2);
 		Assert.Equal (1, PlayerPrefs.GetInt ("ThirdThrough"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("AllThrough"));
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void PaidRunWhoseThirdStepFallsInAMidSceneStillPicksLandsAfterTheFifth () {
+		IAPnewscene store = new GameObject ("IAPnewscene").AddComponent<IAPnewscene> ();
+		store.gui_fullscreen = new GameObject ("FullScreen");
+		store.SendMessage ("NewSceneUnclock");
+		Game ();
+		Until (() => TempValue.inMidScene);
+		At (3000);
+		Assert.Equal (0, PlayerPrefs.GetInt ("ThirdThrough"));
+		Until (() => !TempValue.inMidScene);
+		At (5000);
+		Player.RunFrames (1);
+		Assert.Equal (1, PlayerPrefs.GetInt ("ThirdThrough"));
+		Assert.Equal (2, Lands (6100).Count);
 		AssertNoErrors ();
 	}
 

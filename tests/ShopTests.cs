@@ -135,9 +135,12 @@ public class ShopTests : Scene {
 		foreach (string n in "Driver CarWheelB CarWheelF".Split ()) Obj (n, 0, 0, car);
 		Set (new GameObject ("Case").AddComponent<CarShowcase> (), "prefab_body", Enumerable.Repeat (car, 8).ToArray (), "prefab_dis", Enumerable.Repeat (dis, 13).ToArray (),
 			"image_driver", tex, "image_wheels", tex, "property_driver", "a b c".Split ());
-		SetInt ("CornScore", 500); SetInt ("Char2", 1);
+		car.tag = "Player";
+		Object.Instantiate (car);
+		SetInt ("CornScore", 500); SetInt ("Char2", 1); SetInt ("CurrentWheels", 2);
 		Press (car7);
 		Assert.False (mask.renderer.enabled);
+		Assert.Same (tex [2], GameObject.FindWithTag ("CarWheelB").renderer.material.mainTexture);
 		Press (buyF);
 		Assert.Equal (new[] { 300, 1, 7, 1 }, Saved ("CornScore", "Car7", "CurrentCar", "car_TotalNum"));
 		Assert.True (car7.good_price == null && mask.renderer.enabled);
