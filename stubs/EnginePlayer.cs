@@ -1,6 +1,7 @@
 // Stand-in for the Unity 4 engine's player loop: a plain replacement that lets the scripts run,
 // not the engine. Player is the host side (reset, build, run frames, pointer); Engine keeps the
-// scene and runs each frame in the order the design gives.
+// scene and runs each frame: Start, Update, invokes, coroutines, motion, triggers, OnPostRender,
+// end-of-frame coroutines, destroys, level loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
