@@ -4,7 +4,7 @@ public class BtnBack_shop : BtnNormalBase {
 	
 	// Use this for initialization
 	void Start () {
-        if (UnityEngine.Camera.mainCamera.aspect > 1.6f)
+        if (Camera.mainCamera.aspect > 1.6f)
         {
         }
         base.BaseStart();

@@ -9,7 +9,7 @@ public class BtnBack_shop1 : BtnNormalBase
     // Use this for initialization 
     private void Start()
     {
-        if (UnityEngine.Camera.mainCamera.aspect > 1.6f)
+        if (Camera.mainCamera.aspect > 1.6f)
         {
         }
         base.BaseStart();
@@ -43,7 +43,7 @@ public class BtnBack_shop1 : BtnNormalBase
     {
         if (TempValue.gameover_to_shop)
         {
-            UnityEngine.Application.LoadLevel("gameover");
+            Application.LoadLevel("gameover");
         }
         else
         {

@@ -25,10 +25,8 @@ public class BtnQuitGame_No : BtnNormalBase
 	
 		public override void ReleaseFunction ()
 		{
-				Transform QuitGameView = transform.parent;
-				
 				// Hides the confirm dialog by moving its parent down to y -50; the dialog is never
 				// destroyed.
-				QuitGameView .transform.localPosition = new Vector3 (0, -50, 0);
+				transform.parent.localPosition = new Vector3 (0, -50, 0);
 		}
 }

@@ -346,8 +346,7 @@ public class CartoonDirector : MonoBehaviour
 	void Hide_page08(){
 		// Builds a solid white texture for iTween's full-screen camera fade and fades it fully in
 		// over 1.5 s.
-		UnityEngine.Texture2D Black_fadeIn = iTween.CameraTexture(Color.white);
-		iTween.CameraFadeAdd(Black_fadeIn);
+		iTween.CameraFadeAdd(iTween.CameraTexture(Color.white));
 		iTween.CameraFadeTo(iTween.Hash("delay",0,"time",1.5f,"amount",1.0f,"easetype",iTween.EaseType.linear));
 
 	}

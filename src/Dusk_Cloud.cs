@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Dusk_Cloud : MonoBehaviour {
 
-	public System.Collections.ArrayList cloudArr = new System.Collections.ArrayList();
+	public ArrayList cloudArr = new ArrayList();
 	
 	public cloud currentCloud;
 	

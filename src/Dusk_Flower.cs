@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Dusk_Flower : MonoBehaviour {
 
-	public System.Collections.ArrayList flowerArr = new System.Collections.ArrayList();
+	public ArrayList flowerArr = new ArrayList();
 	
 	public flower currentFlower;
 	

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Dusk_Grass : MonoBehaviour {
 
-	public System.Collections.ArrayList grassArr = new System.Collections.ArrayList();
+	public ArrayList grassArr = new ArrayList();
 	
 	public grass currentGrass;
 	

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Dusk_Mountain : MonoBehaviour {
 
-	public System.Collections.ArrayList mountainArr = new System.Collections.ArrayList();
+	public ArrayList mountainArr = new ArrayList();
 	
 	public mountain currentMountain;
 	

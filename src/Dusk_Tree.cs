@@ -24,7 +24,7 @@ public class Dusk_Tree : MonoBehaviour {
     public GameObject   child_bg2;
     public GameObject[] child_other2;
 
-	public System.Collections.ArrayList treeArr = new System.Collections.ArrayList();//记录树的数组
+	public ArrayList treeArr = new ArrayList();//记录树的数组
 	
 	public tree currenttree;//当前的树
 	
@@ -54,7 +54,7 @@ public class Dusk_Tree : MonoBehaviour {
 		distance = tem2.z - tem1.z;
 		distance = System.Math.Abs(distance);
 		// The spacing is the absolute z gap rounded to two places, so 12.3456 becomes 12.35.
-		distance = (float)System.Math.Round((double)distance,2);
+		distance = (float)System.Math.Round(distance,2);
 	}
 	
 	// Update is called once per frame
@@ -95,7 +95,7 @@ public class Dusk_Tree : MonoBehaviour {
 		//计算两棵树的在Z轴上的距离
 		distance = tem2.z - tem1.z;
 		distance = System.Math.Abs(distance);
-		distance = (float)System.Math.Round((double)distance,2);
+		distance = (float)System.Math.Round(distance,2);
 		
 		//让两棵树预制放到的摄像机的Z位置上：去掉树本身的距离，在+摄像机的距离
 		Vector3 temp = trees[0].transform.localPosition;

@@ -50,7 +50,7 @@ public class NumbersController_NormalState : State<NumbersController> {
         disScore.setNumber();
         // Score is 13 per unit of distance plus a bonus, and is capped so it fits within eight
         // digits.
-        score.number = (int)((TempValue.dis) * 13) + AppendDistanceScore(TempValue.dis);
+        score.number = TempValue.dis * 13 + AppendDistanceScore(TempValue.dis);
         if (score.number > 99999999)
         {
             score.number = 99999999;

@@ -15,7 +15,7 @@ public class TouchMove : MonoBehaviour {
 	void Start () {
         ScrollView.transform.position = new Vector3(-5,-20,-120);
         m_pStateMachine = new StateMachine<TouchMove>(this);
-        m_pStateMachine.SetCurrentState(TouchMove.Moving_State.Instance());
+        m_pStateMachine.SetCurrentState(Moving_State.Instance());
 	}
 
 
@@ -26,9 +26,9 @@ public class TouchMove : MonoBehaviour {
     public void StateSet(bool isMoving)
     { 
         if(isMoving)
-            m_pStateMachine.ChangeState(TouchMove.Moving_State.Instance());
+            m_pStateMachine.ChangeState(Moving_State.Instance());
         else
-            m_pStateMachine.ChangeState(TouchMove.Stop_State.Instance());
+            m_pStateMachine.ChangeState(Stop_State.Instance());
     }
     public StateMachine<TouchMove> GetFSM()
     {
@@ -36,12 +36,12 @@ public class TouchMove : MonoBehaviour {
     }
     public class Moving_State : State<TouchMove>
     {
-        private static TouchMove.Moving_State instance;
-        public static TouchMove.Moving_State Instance()
+        private static Moving_State instance;
+        public static Moving_State Instance()
         {
             if (null == instance)
             {
-                instance = new TouchMove.Moving_State();
+                instance = new Moving_State();
             }
             return instance;
         }
@@ -184,12 +184,12 @@ public class TouchMove : MonoBehaviour {
 
     public class Stop_State : State<TouchMove>
     {
-        private static TouchMove.Stop_State instance;
-        public static TouchMove.Stop_State Instance()
+        private static Stop_State instance;
+        public static Stop_State Instance()
         {
             if (null == instance)
             {
-                instance = new TouchMove.Stop_State();
+                instance = new Stop_State();
             }
             return instance;
         }
