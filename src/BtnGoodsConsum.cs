@@ -108,10 +108,10 @@ public class BtnGoodsConsum : BtnGoodsBase {
 		}
 	}
 	
-	private void FadeGameObjects( GameObject[] gameObjects, bool isFade){
+	private void FadeGameObjects( GameObject[] gameObjects, bool isVisible){
 		
 		for( int i = 0 ; i <= gameObjects.Length -1; i ++){
-			gameObjects[i].renderer.enabled = isFade;
+			gameObjects[i].renderer.enabled = isVisible;
 		}
 	}
 	

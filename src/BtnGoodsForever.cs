@@ -17,8 +17,8 @@ public class BtnGoodsForever : BtnGoodsBase {
 	public int objectDemo;
 	
 	public GameObject CurrentObjectTag;
-	private int tempTag;
-	private bool hasQuiped;
+	private int savedDemo;
+	private bool hasEquipped;
 	
 	private GameObject btnPurchase;
 	private GameObject btnEquip;
@@ -158,33 +158,33 @@ public class BtnGoodsForever : BtnGoodsBase {
 	/// <summary>
 	/// Runs every frame. CurrentObjectTag is shown only on the button whose objectDemo matches the
 	/// saved choice. With nothing saved, objectDemo 0 counts as chosen. An objectType outside 0 to
-	/// 2 keeps the previous tempTag.
+	/// 2 keeps the previous savedDemo.
 	/// </summary>
 	public void GetCurrentPlayer()
 	{
 		switch(objectType)
 		{
 		case 0:
-			tempTag = PlayerPrefs.GetInt("CurrentCar",0);
+			savedDemo = PlayerPrefs.GetInt("CurrentCar",0);
 			break;
 		case 1:
-			tempTag = PlayerPrefs.GetInt("CurrentCharacter",0);
+			savedDemo = PlayerPrefs.GetInt("CurrentCharacter",0);
 			break;
 		case 2:
-			tempTag = PlayerPrefs.GetInt("CurrentWheels",0);
+			savedDemo = PlayerPrefs.GetInt("CurrentWheels",0);
 			break;
 		}
-		if ( tempTag == objectDemo)
+		if ( savedDemo == objectDemo)
 		{
 			CurrentObjectTag.renderer.enabled = true;
 			
-				hasQuiped = true;
+				hasEquipped = true;
 			
 		}
 		else{
 			CurrentObjectTag.renderer.enabled = false;
 			
-				hasQuiped = false;
+				hasEquipped = false;
 			
 		}
 	}

@@ -30,7 +30,7 @@ public class BtnGoogleWallet : BtnNormalBase {
 	// match the activity's Java method exactly.
 	using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
     {
-        using(AndroidJavaObject currenctActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+        using(AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
         {
             string tmpKey = string.Empty;
             switch (type) {
@@ -60,7 +60,7 @@ public class BtnGoogleWallet : BtnNormalBase {
                     break;
             }
             
-            currenctActivity.Call("onGoogleWellet", tmpKey);
+            currentActivity.Call("onGoogleWellet", tmpKey);
         }
     }
 	}

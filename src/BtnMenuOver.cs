@@ -30,14 +30,14 @@ public class BtnMenuOver : Btn
 				sound.PlayOneShot (74);
 				// Same FirstLand rule as the quit dialog: store the current landscape, but swap
 				// type 3 for a random 0 to 2 unless AllThrough is 1.
-				int total = PlayerPrefs.GetInt("ThirdThrough",0);
-				int all = PlayerPrefs.GetInt("AllThrough",0);
+				int thirdThrough = PlayerPrefs.GetInt("ThirdThrough",0);
+				int allThrough = PlayerPrefs.GetInt("AllThrough",0);
 				
-				if (total == 1 && all == 1){
+				if (thirdThrough == 1 && allThrough == 1){
 					
 					PlayerPrefs.SetInt("FirstLand",TempValue.curLandsType);
 				}
-				else if (total == 1 && all != 1){
+				else if (thirdThrough == 1 && allThrough != 1){
 					
 					if (TempValue.curLandsType == 3){
 						float randomRoad = UnityEngine.Random.value * 3;

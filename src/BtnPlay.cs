@@ -33,9 +33,9 @@ public class BtnPlay : Btn
 				// teaching scene first.
 				if (PlayerPrefs.GetInt("isTeached",0) == 1)
 				{
-					GameObject AchievementController = GameObject.FindWithTag("AchievementController");
-					if((AchievementController != null)){
-						global::AchievementController aCon = AchievementController.GetComponent<global::AchievementController>();
+					GameObject achievementObject = GameObject.FindWithTag("AchievementController");
+					if((achievementObject != null)){
+						AchievementController aCon = achievementObject.GetComponent<AchievementController>();
 						aCon.StartNewGameInit();
 						aCon.PushAchievementOnboard(pushAchievementGUI);
 					}

@@ -32,14 +32,14 @@ public class BtnQuitGame_Yes : BtnNormalBase
 					
 					// On quitting to the menu, the current landscape is stored as FirstLand only
 					// when ThirdThrough is 1; with both flags at 0 nothing is written.
-					int total = PlayerPrefs.GetInt("ThirdThrough",0);
-					int all = PlayerPrefs.GetInt("AllThrough",0);
+					int thirdThrough = PlayerPrefs.GetInt("ThirdThrough",0);
+					int allThrough = PlayerPrefs.GetInt("AllThrough",0);
 					
-					if (total == 1 && all == 1){
+					if (thirdThrough == 1 && allThrough == 1){
 						
 						PlayerPrefs.SetInt("FirstLand",TempValue.curLandsType);
 					}
-					else if (total == 1 && all != 1){
+					else if (thirdThrough == 1 && allThrough != 1){
 						
 						// Without AllThrough, type 3 is not kept as FirstLand; a random type from
 						// 0 to 2 replaces it, one third each.

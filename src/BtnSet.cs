@@ -3,12 +3,12 @@ using UnityEngine;
 public class BtnSet : BtnNormalBase
 {
 	public GameObject SetObject;
-	bool setHide = false;
+	bool isShown = false;
 	public SetAnima anima;
 	void Start ()
 	{
 			BaseStart ();
-			setHide = false;
+			isShown = false;
 	}
 	
 	void Update ()
@@ -23,12 +23,11 @@ public class BtnSet : BtnNormalBase
 	
 	public override void ReleaseFunction ()
 	{
-		// setHide true means the panel is shown: this press plays it backwards and moves it out to
-		// z 15.
-		if (setHide)
+		// Shown: this press plays it backwards and moves it out to z 15.
+		if (isShown)
 		{
 			anima.SetAnimaState(1);
-			setHide = false;
+			isShown = false;
 			Vector3 outView = new Vector3(0,0,15);
 			
 			SetObject.transform.position = outView;
@@ -38,7 +37,7 @@ public class BtnSet : BtnNormalBase
 			// Plays the frames forward; SetAnima moves the panel into place once the last frame is
 			// shown.
 			anima.SetAnimaState(0);
-			setHide = true;
+			isShown = true;
 		}
 		
 		

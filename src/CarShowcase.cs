@@ -11,15 +11,15 @@ public class CarShowcase : MonoBehaviour
 	public string[] property_wheels;
 
 	GameObject car;
-	GameObject discription;
-	bool exsit;
+	GameObject description;
+	bool shown;
 	
 	GameObject gooddialogue;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		exsit = false;
+		shown = false;
 		gooddialogue = GameObject.FindWithTag("ShowGoodsDialogue");
 	}
 	
@@ -29,46 +29,46 @@ public class CarShowcase : MonoBehaviour
 		GameObject goodsObj = GameObject.FindWithTag("CurrForeverGood");
 		if(goodsObj && gooddialogue.transform.position.z != -270)
 		{
-			if(exsit)
+			if(shown)
 				return;
 				
 			BtnGoodsForever goodsObjView = goodsObj.GetComponent<BtnGoodsForever>();
 			ShowCaseUpdate(goodsObjView.objectType, goodsObjView.objectDemo);	
-			DiscriptionUpdate(goodsObjView.objectType, goodsObjView.objectDemo);	
+			DescriptionUpdate(goodsObjView.objectType, goodsObjView.objectDemo);	
 			
 			Application.CaptureScreenshot("shareShopShow.png");
-			exsit = true;	
+			shown = true;	
 		}
 		else
 		{
-			exsit = false;
+			shown = false;
 			if(car)
 				Destroy(car);
-			if(discription)
-				Destroy(discription);
+			if(description)
+				Destroy(description);
 			
 		}
 	}
 	
-	void ShowCaseUpdate(int goodtype, int goodemo)
+	void ShowCaseUpdate(int goodtype, int goodDemo)
 	{
 		switch(goodtype)
 		{
 		case 0:
-			CarbodyUpdate(goodemo);
+			CarbodyUpdate(goodDemo);
 			break;
 		case 1:
 			if(!car)
 				CarbodyUpdate(PlayerPrefs.GetInt("CurrentCar",0));
 			car.transform.localPosition = new Vector3(3.3f,-1.6f,10);
-			DriverUpdate(goodemo);
+			DriverUpdate(goodDemo);
 			car.transform.localScale = new Vector3(45,45,45);
 			break;
 		case 2:
 			if(!car)
 				CarbodyUpdate(PlayerPrefs.GetInt("CurrentCar",0));
 			car.transform.localPosition = new Vector3(3.3f,-1.6f,10);
-			WheelsUpdate(goodemo);
+			WheelsUpdate(goodDemo);
 			car.transform.localScale = new Vector3(45,45,45);
 			break;
 		default:
@@ -104,40 +104,40 @@ public class CarShowcase : MonoBehaviour
 		wheelf.renderer.material.mainTexture = image_wheels[index];	
 	}
 	
-	void DiscriptionUpdate(int goodtype, int goodemo)
+	void DescriptionUpdate(int goodtype, int goodDemo)
 	{
 		switch(goodtype)
 		{
 		case 0: 
-			int index = goodtype*10+goodemo+goodtype;
-			discription = (GameObject)Instantiate(prefab_dis[index]);
+			int index = goodtype*10+goodDemo+goodtype;
+			description = (GameObject)Instantiate(prefab_dis[index]);
 			break;
 		case 1:
-			if(goodemo == 0)
+			if(goodDemo == 0)
 			{
-				discription = (GameObject)Instantiate(prefab_dis[0]);
+				description = (GameObject)Instantiate(prefab_dis[0]);
 			}
 			else
 			{
-				discription = (GameObject)Instantiate(prefab_dis[11]);
-				discription.GetComponentInChildren<DiscriptionInCase>().TextSet(property_driver[goodemo]);
+				description = (GameObject)Instantiate(prefab_dis[11]);
+				description.GetComponentInChildren<DiscriptionInCase>().TextSet(property_driver[goodDemo]);
 			}
 			break;
 		case 2:
-			if(goodemo == 0)
+			if(goodDemo == 0)
 			{
-				discription = (GameObject)Instantiate(prefab_dis[0]);
+				description = (GameObject)Instantiate(prefab_dis[0]);
 			}
 			else
 			{
-				discription = (GameObject)Instantiate(prefab_dis[12]);
-				discription.GetComponentInChildren<DiscriptionInCase>().TextSet(property_wheels[goodemo]);
+				description = (GameObject)Instantiate(prefab_dis[12]);
+				description.GetComponentInChildren<DiscriptionInCase>().TextSet(property_wheels[goodDemo]);
 			}
 			break;
 		default:
 			break;
 		}
-		discription.transform.parent = transform.parent;
-		discription.transform.localPosition = new Vector3(-7.6f,-2.34f,10);
+		description.transform.parent = transform.parent;
+		description.transform.localPosition = new Vector3(-7.6f,-2.34f,10);
 	}
 }

@@ -276,8 +276,8 @@ public class CartoonDirector : MonoBehaviour
 	void Hide_page05(){
 		for (int i = 0; i < CartoonSprites05.Length; i++) 
 		{
-			SpriteAnima spite = CartoonSprites05[i].gameObject.GetComponent<SpriteAnima>();
-			spite.SpriteHide();
+			SpriteAnima sprite = CartoonSprites05[i].gameObject.GetComponent<SpriteAnima>();
+			sprite.SpriteHide();
 			
 		}
 	}

@@ -12,12 +12,12 @@ public class DiscriptionInCase : MonoBehaviour
 		
 	}
 	
-	public void TextSet(string discription)
+	public void TextSet(string description)
 	{
 		tk2dTextMesh text = GetComponent<tk2dTextMesh>();
 		if(text)
 		{
-			text.text = discription;
+			text.text = description;
 			text.Commit();
 		}
 	}

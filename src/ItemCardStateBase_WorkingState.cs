@@ -5,8 +5,8 @@ using UnityEngine;
 /// then ends it.
 /// </summary>
 public class ItemCardStateBase_WorkingState : State<ItemCardStateBase>{
-	private int blindTimes=3;
-	private int blindTime=2;
+	private int blinkTimes=3;
+	private int blinkTime=2;
 	private static ItemCardStateBase_WorkingState instance;
 	
 	public static ItemCardStateBase_WorkingState  Instance(){
@@ -27,10 +27,10 @@ public class ItemCardStateBase_WorkingState : State<ItemCardStateBase>{
 		Entity.UpdateWorking();
 		// Seconds left. Example: workingTime 5 entered at t=10 leaves 1.5 at t=13.5.
 		float timeTemp=Entity.workingTime+Entity.enterTime-Time.time;
-		if(timeTemp<blindTime){
+		if(timeTemp<blinkTime){
 			// With 2 seconds and 3 blinks each phase lasts 1/3 second; odd phases hide the
 			// renderer.
-			float time=blindTime/(blindTimes*2f);
+			float time=blinkTime/(blinkTimes*2f);
 			int num=(int)(timeTemp/time)%2;
 			if(num==1)Entity.renderer.enabled=false;
 			else Entity.renderer.enabled=true;

@@ -34,13 +34,13 @@ public class ItemsController : MonoBehaviour {
 	public void Initialization(){
 		CleanBtns();
 		int num=PlayerPrefs.GetInt("props_CornRescue",0);
-		SetBtnCont(0,num);
+		SetBtnCount(0,num);
 		num=PlayerPrefs.GetInt("props_CornProtection",0);
-		SetBtnCont(1,num);
+		SetBtnCount(1,num);
 		num=PlayerPrefs.GetInt("props_ShockAbsorber",0);
-		SetBtnCont(2,num);
+		SetBtnCount(2,num);
 		num=PlayerPrefs.GetInt("props_RescueCar",0);
-		SetBtnCont(3,num);
+		SetBtnCount(3,num);
 	}
 	public void CleanBtns(){
 		btnCount=0;
@@ -76,7 +76,7 @@ public class ItemsController : MonoBehaviour {
 		}
 		return showBtns[itemBtn_type];
 	}
-	public void SetBtnCont(int itemBtn_type,int count){
+	public void SetBtnCount(int itemBtn_type,int count){
 		if(count>0){
 			GetBtn(itemBtn_type).SetCount(count);
 		}else{

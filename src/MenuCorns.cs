@@ -65,10 +65,10 @@ public class MenuCorns : MonoBehaviour
 				
 		}
 
-		void FadeGameObjects (GameObject[] gameObjects, bool isFade)
+		void FadeGameObjects (GameObject[] gameObjects, bool isVisible)
 		{
 				for (int i = 0; i <= gameObjects.Length - 1; i++) {
-						gameObjects [i].renderer.enabled = isFade;
+						gameObjects [i].renderer.enabled = isVisible;
 				}
 		}
 }

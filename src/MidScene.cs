@@ -9,11 +9,11 @@ public class MidScene : MonoBehaviour {
     public GameObject switchSceneBtn;
     private int state = 0;
     private bool isChanged = false;
-    private bool AudioPlayIng = false;
+    private bool audioPlayed = false;
     // Use this for initialization
     void Start () {
         isChanged = false;
-        AudioPlayIng = false;
+        audioPlayed = false;
     }
 	
 	// Update is called once per frame
@@ -62,9 +62,9 @@ public class MidScene : MonoBehaviour {
             case 7:
                 // The flag keeps the transition sound to one play, even though dis stays below 40
                 // for many frames.
-                if (dis < 40f && !AudioPlayIng)
+                if (dis < 40f && !audioPlayed)
                 {
-                    AudioPlayIng = true;
+                    audioPlayed = true;
                     Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
                     audio.audio.Pause();
                     audio.PlayOneShot(60);

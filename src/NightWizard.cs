@@ -11,13 +11,13 @@ public class NightWizard : SpriteAnim {
 	/// </summary>
 	int foeState;//0，移动中，匹配主角的速度，监测主角的移动接近，1接近，但是没接触，2接触
 
-	float starTime; // star time to fly out
+	float startTime; // start time to fly out
 	
 	// Use this for initialization
 	void Start () {
 
 		foeState = 0;
-		starTime = -1;
+		startTime = -1;
 		
 		car = GameObject.FindWithTag ("Player");
 		
@@ -57,13 +57,13 @@ public class NightWizard : SpriteAnim {
 		temp += moveDir;
 		this.transform.position = temp;
 		
-		// Within 5 units, the time is stamped once and following begins. A starTime of -1 means
+		// Within 5 units, the time is stamped once and following begins. A startTime of -1 means
 		// not yet stamped.
 		if (Vector3.Distance(car.transform.position , this.transform.position) < 5)//接近主角
 		{
-			if(starTime == -1)
+			if(startTime == -1)
 			{
-				starTime = Time.time;
+				startTime = Time.time;
 				foeState = 1;
 			}
 		}
@@ -108,7 +108,7 @@ public class NightWizard : SpriteAnim {
 		}
 		
 		// Five seconds after the first close approach, it flies out.
-		if(starTime != -1 && (Time.time - starTime >= 5))//5秒之后开始飞出去
+		if(startTime != -1 && (Time.time - startTime >= 5))//5秒之后开始飞出去
 		{
 			foeState = 2;
 		}

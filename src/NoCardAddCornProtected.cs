@@ -4,10 +4,10 @@ using UnityEngine;
 /// Keeps TempValue.isProtected true every frame while working.
 /// </summary>
 public class NoCardAddCornProtected : ItemCardStateBase {
-	private float enterTime;
+	private float startTime;
 	// Use this for initialization
 	void Start () {
-		enterTime=Time.time;
+		startTime=Time.time;
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent("Audio") as Audio;
 		audio.PlayOneShot(43);
 		BaseStart();
@@ -20,7 +20,7 @@ public class NoCardAddCornProtected : ItemCardStateBase {
 		BaseUpdate();
 		// After 11 seconds protection is cleared each frame, but the card's own timer can reset it
 		// while still working.
-		if(Time.time-enterTime>11){
+		if(Time.time-startTime>11){
 			EndWorking();
 		}
 	}

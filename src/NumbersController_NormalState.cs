@@ -57,15 +57,15 @@ public class NumbersController_NormalState : State<NumbersController> {
         }
         score.setNumber();
 
-        int shouldShowIn = disScore.number / MyValues.changeSceneDis;
+        int step = disScore.number / MyValues.changeSceneDis;
         // Step 0 is the first stretch, so no stage change happens there; each later step is
         // handled only once.
-        if (Entity.curCount == shouldShowIn || shouldShowIn == 0)
+        if (Entity.curCount == step || step == 0)
         {
             //zero is the first count ,so don't start a new result; 
             return;
         }
-        Entity.curCount = shouldShowIn;
+        Entity.curCount = step;
         
         // Skipped during a transition. curCount has already advanced, so this step will not be
         // retried.
@@ -75,7 +75,7 @@ public class NumbersController_NormalState : State<NumbersController> {
         }
         // Unless the saved value is 521, stages only alternate: 1 on odd steps, 0 on even ones.
         if(PlayerPrefs.GetInt("NewSceneClock",0) != 521){
-            switch (shouldShowIn)
+            switch (step)
             { 
                 case 0:
                     landsController.nextLandsType = 0;
@@ -85,7 +85,7 @@ public class NumbersController_NormalState : State<NumbersController> {
                     PlayerPrefs.SetInt("NightSceneClock", 1);
                     break;
                 default:
-                    if (shouldShowIn % 2 == 0)
+                    if (step % 2 == 0)
                     {
                         landsController.nextLandsType = 0;
                     }
@@ -105,7 +105,7 @@ public class NumbersController_NormalState : State<NumbersController> {
             // For example, with curLandsType 0 and a value of 0.7, the result is 1.7, which gives
             // type 1.
             float realityIndex = UnityEngine.Random.value * 2 ;
-            switch (shouldShowIn)
+            switch (step)
             {
                 case 0:
                     landsController.nextLandsType = 0;
@@ -171,11 +171,11 @@ public class NumbersController_NormalState : State<NumbersController> {
         else if (isAllThrough == 0 && isThirdThrough != 0)
         {
             float realityIndex = UnityEngine.Random.value * 2;
-            if (shouldShowIn == 4)
+            if (step == 4)
             {
                 landsController.nextLandsType = 3;
             }
-            else if (shouldShowIn == 5)
+            else if (step == 5)
             {
                 isAllThrough = 1;
                 PlayerPrefs.SetInt("AllThrough", 1);
@@ -197,7 +197,7 @@ public class NumbersController_NormalState : State<NumbersController> {
                     landsController.nextLandsType = 2;
                 }
             }
-            else if (shouldShowIn != 4)
+            else if (step != 4)
             {
                 if (landsController.curLandsType <= realityIndex)
                 {
@@ -262,8 +262,8 @@ public class NumbersController_NormalState : State<NumbersController> {
     {
         int CommonLength = 3000;
         int number = distance / CommonLength;
-        float RewordRatio = 0.2f;
-        int appendScore = (int)(CommonLength *  RewordRatio * number * (number - 1) * 0.5f + (distance - CommonLength * number) * number * 0.2f);
+        float rewardRatio = 0.2f;
+        int appendScore = (int)(CommonLength *  rewardRatio * number * (number - 1) * 0.5f + (distance - CommonLength * number) * number * 0.2f);
         return appendScore;
     }
 }

@@ -26,14 +26,14 @@ public class RewardInGame : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         int distance = disScoreInTime.number;
-        CalculateCornsNum(distance);
+        ShowDistanceMilestone(distance);
         ReachMaxDis(distance);
 	}
     private void GetRewardCorns(int corns_nums)
     { 
         PlayerPrefs.SetInt("CornScore" ,PlayerPrefs.GetInt("CornScore",0) + corns_nums);
     }
-    private void CalculateCornsNum(int distance)
+    private void ShowDistanceMilestone(int distance)
     {
         // Distance holds the same value for several frames, so this stops a repeat banner for one
         // milestone.

@@ -37,41 +37,41 @@ public class StartItemBtnMidSwitchScene : BtnNormalBase
 			if(Camera.mainCamera.transform.position.z - GameObject.FindWithTag("MidScene").transform.position.z > 0){
 				GameObject landObject = GameObject.FindWithTag("LandController");
 			
-				LandsController00 lanController = landObject.GetComponent<LandsController00>();
+				LandsController00 landsController = landObject.GetComponent<LandsController00>();
 			
 				if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) == 1){
 					// Skipping the current type: a value in 0 to 3 at or above curLandsType moves
 					// up by 1, so each of the other three types gets one third. With curLandsType
 					// 1, 1.4 becomes 2.4, giving type 2.
 					float randomLand = Random.value*3;
-					if(lanController.curLandsType <= randomLand){
+					if(landsController.curLandsType <= randomLand){
 						randomLand += 1;
 					}
 					if (randomLand >= 0 && randomLand < 1){
 			
-						lanController.nextLandsType = 0;
+						landsController.nextLandsType = 0;
 					}else if (randomLand >= 1 && randomLand < 2){
-						lanController.nextLandsType = 1;
+						landsController.nextLandsType = 1;
 					}else if (randomLand >= 2 && randomLand < 3){
-						lanController.nextLandsType = 2;
+						landsController.nextLandsType = 2;
 					}
 					else {
 			
-						lanController.nextLandsType = 3;
+						landsController.nextLandsType = 3;
 					}
 				}else if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) != 1){
 					// Same skip over 0 to 2, giving one of the other two types.
 					float randomLand = Random.value*2;
-					if(lanController.curLandsType <= randomLand){
+					if(landsController.curLandsType <= randomLand){
 						randomLand += 1;
 					}
 					if (randomLand >= 0 && randomLand < 1){
 			
-						lanController.nextLandsType = 0;
+						landsController.nextLandsType = 0;
 					}else if (randomLand >= 1 && randomLand < 2){
-						lanController.nextLandsType = 1;
+						landsController.nextLandsType = 1;
 					}else {
-						lanController.nextLandsType = 2;
+						landsController.nextLandsType = 2;
 					}
 				}
 			}
@@ -79,37 +79,37 @@ public class StartItemBtnMidSwitchScene : BtnNormalBase
 			// Without MidScene, LandsController is used instead of LandsController00.
 			GameObject landController = GameObject.FindWithTag("LandController");
 			
-			LandsController lanController = landController.GetComponent<LandsController>();
+			LandsController landsController = landController.GetComponent<LandsController>();
 			
 			if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) == 1){
 				float randomLand = Random.value*3;
-				if(lanController.curLandsType <= randomLand){
+				if(landsController.curLandsType <= randomLand){
 					randomLand += 1;
 				}
 				if (randomLand >= 0 && randomLand < 1){
 		
-					lanController.nextLandsType = 0;
+					landsController.nextLandsType = 0;
 				}else if (randomLand >= 1 && randomLand < 2){
-					lanController.nextLandsType = 1;
+					landsController.nextLandsType = 1;
 				}else if (randomLand >= 2 && randomLand < 3){
-					lanController.nextLandsType = 2;
+					landsController.nextLandsType = 2;
 				}
 				else {
 		
-					lanController.nextLandsType = 3;
+					landsController.nextLandsType = 3;
 				}
 			}else if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) != 1){
 				float randomLand = Random.value*2;
-				if(lanController.curLandsType <= randomLand){
+				if(landsController.curLandsType <= randomLand){
 					randomLand += 1;
 				}
 				if (randomLand >= 0 && randomLand < 1){
 		
-					lanController.nextLandsType = 0;
+					landsController.nextLandsType = 0;
 				}else if (randomLand >= 1 && randomLand < 2){
-					lanController.nextLandsType = 1;
+					landsController.nextLandsType = 1;
 				}else {
-					lanController.nextLandsType = 2;
+					landsController.nextLandsType = 2;
 				}
 			}
 		}

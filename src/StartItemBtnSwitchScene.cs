@@ -23,7 +23,7 @@ public class StartItemBtnSwitchScene : StartItemBtnBase
 				
 						GameObject landController = GameObject.FindWithTag ("LandController");
 			
-						LandsController00 lanController = landController.GetComponent<LandsController00> ();
+						LandsController00 landsController = landController.GetComponent<LandsController00> ();
 
 					// Picks a next land other than the current one; with four types when
 					// AllThrough is set, else three. With neither flag nextLandsType is left as it
@@ -32,33 +32,33 @@ public class StartItemBtnSwitchScene : StartItemBtnBase
 						float randomLand = Random.value*3;
 						// A value at or above curLandsType moves up by 1, so the current type is
 						// never picked.
-						if(lanController.curLandsType <= randomLand){
+						if(landsController.curLandsType <= randomLand){
 							randomLand += 1;
 						}
 						if (randomLand >= 0 && randomLand < 1){
 			
-							lanController.nextLandsType = 0;
+							landsController.nextLandsType = 0;
 						}else if (randomLand >= 1 && randomLand < 2){
-							lanController.nextLandsType = 1;
+							landsController.nextLandsType = 1;
 						}else if (randomLand >= 2 && randomLand < 3){
-							lanController.nextLandsType = 2;
+							landsController.nextLandsType = 2;
 						}
 						else {
 			
-							lanController.nextLandsType = 3;
+							landsController.nextLandsType = 3;
 						}
 					}else if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) != 1){
 						float randomLand = Random.value*2;
-						if(lanController.curLandsType <= randomLand){
+						if(landsController.curLandsType <= randomLand){
 							randomLand += 1;
 						}
 						if (randomLand >= 0 && randomLand < 1){
 			
-							lanController.nextLandsType = 0;
+							landsController.nextLandsType = 0;
 						}else if (randomLand >= 1 && randomLand < 2){
-							lanController.nextLandsType = 1;
+							landsController.nextLandsType = 1;
 						}else {
-							lanController.nextLandsType = 2;
+							landsController.nextLandsType = 2;
 						}
 					}
 					

@@ -33,13 +33,13 @@ public class StartItemsController : MonoBehaviour {
 		num=PlayerPrefs.GetInt("props_HeadStart",0);
 		// A button shows with zero stock if the score is 600 or more.
 		if(num>0||cornScore>=600){
-			SetBtnCont(0,num);
+			SetBtnCount(0,num);
 			btnCount++;
 		}
 		num=PlayerPrefs.GetInt("props_SkipScene",0);
 		// && binds before ||, so either branch requires ThirdThrough set.
 		if(num>0&&PlayerPrefs.GetInt("ThirdThrough",0)!=0||cornScore>=600&&PlayerPrefs.GetInt("ThirdThrough",0)!=0){
-			SetBtnCont(1,num);
+			SetBtnCount(1,num);
 			btnCount++;
 		}
 		// One button is centered; two use their set slots.
@@ -65,7 +65,7 @@ public class StartItemsController : MonoBehaviour {
 		return showBtns[itemBtn_type];
 	}
 
-	public void SetBtnCont(int itemBtn_type,int count){
+	public void SetBtnCount(int itemBtn_type,int count){
 			GetBtn(itemBtn_type).SetCount(count);
 	}
 }

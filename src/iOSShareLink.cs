@@ -27,20 +27,20 @@ public class iOSShareLink{
 	public static void CancelIAPconnect(){
 		_iapConnectionCancel();
 	}
-	public static void ShareInGame(int str_platformType, int str_shareSceneType, int str_shareScore){
+	public static void ShareInGame(int platformType, int shareSceneType, int shareScore){
 		// Calls the current Android activity; requires an Android build with that method present.
 		using (AndroidJavaClass javaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 			using (AndroidJavaObject obj = javaClass.GetStatic<AndroidJavaObject>("currentActivity")) {
-				obj.Call("showShareView", str_platformType, str_shareSceneType, str_shareScore);
+				obj.Call("showShareView", platformType, shareSceneType, shareScore);
 			}
 		}
 	}
-	public static void ShareInPause(int str_platformType, int str_shareSceneType, int str_landType){
+	public static void ShareInPause(int platformType, int shareSceneType, int landType){
 	}
-	public static void ShareInShopShow(int str_platformType, int str_shareSceneType, int str_Type){
+	public static void ShareInShopShow(int platformType, int shareSceneType, int shareType){
 		using (AndroidJavaClass javaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 			using (AndroidJavaObject obj = javaClass.GetStatic<AndroidJavaObject>("currentActivity")) {
-				obj.Call("showShareView", str_platformType, str_shareSceneType, str_Type);
+				obj.Call("showShareView", platformType, shareSceneType, shareType);
 			}
 		}
 	}
