@@ -31,8 +31,8 @@ public class BtnGoodsSkills : BtnGoodsBase {
 	}
 	
 	void Update () {
-		// The price is refreshed only below level 5. At level 5, good_price has been destroyed in
-		// Start, so it must not be read.
+		// The price is refreshed only below level 5. At level 5 skillsPrice has no entry, and
+		// good_price may have been destroyed in Start, so it must not be read.
 		if(PlayerPrefs.GetInt(good_name,0) < 5)
 		{
 			PriceTag p = good_price.GetComponent<PriceTag>();

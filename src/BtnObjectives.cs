@@ -20,7 +20,7 @@ public class BtnObjectives : BtnNormalBase
 	
 	public override void ReleaseFunction ()
 	{
-		// Plays no sound on release, unlike the other scene loaders.
+		// Plays no sound on release.
 		Application.LoadLevel ("achievement");
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player's car (tagged Player, entity 4): drives along +z through its rigidbody velocity. The
-/// speed-up item and the head start (message 22) add to its speed for a few seconds;
+/// speed-up item and the head start (MSG_Car_Fly) add to its speed for a few seconds;
 /// changingSceneAddSpeed adds to it and priority2MaxSpeed caps it while they are not -1.
 /// </summary>
 public class Car : BaseGameEntity {
@@ -57,7 +57,7 @@ public class Car : BaseGameEntity {
 	}
 
 	/// <summary>
-	/// Message 22, the head start (StartItemBtnCarFly), makes the car fly ahead faster for flyTime
+	/// MSG_Car_Fly, the head start (StartItemBtnCarFly), makes the car fly ahead faster for flyTime
 	/// seconds.
 	/// </summary>
 	public override bool HandleMessage (Telegram telegram) {

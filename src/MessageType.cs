@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Telegram messages. 22, the car's head start, is sent as a number by StartItemBtnCarFly.
+/// Telegram messages.
 /// </summary>
 public enum MessageType {
 	/// <summary>TouchController to a Btn: pressed.</summary>

@@ -263,7 +263,6 @@ public class NumbersController_NormalState : State<NumbersController> {
         int CommonLength = 3000;
         int number = distance / CommonLength;
         float rewardRatio = 0.2f;
-        int appendScore = (int)(CommonLength *  rewardRatio * number * (number - 1) * 0.5f + (distance - CommonLength * number) * number * 0.2f);
-        return appendScore;
+        return (int)(CommonLength *  rewardRatio * number * (number - 1) * 0.5f + (distance - CommonLength * number) * number * rewardRatio);
     }
 }

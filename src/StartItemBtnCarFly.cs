@@ -20,8 +20,8 @@ public class StartItemBtnCarFly : StartItemBtnBase
 				Audio sound = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
 				sound.PlayOneShot (74);
 				
-				// Sends message 22 from entity 0 to entity 4 with no delay.
-				MessageDispatcher.Instance ().DispatchMessage (0f, 0, 4, 22, null);
+				// Sends MSG_Car_Fly from entity 0 to entity 4 with no delay.
+				MessageDispatcher.Instance ().DispatchMessage (0f, 0, 4, (int)MessageType.MSG_Car_Fly, null);
 		}
 		
 		public override void SaveDataFunction (int num)

@@ -25,9 +25,9 @@ public class StartItemBtnSwitchScene : StartItemBtnBase
 			
 						LandsController00 landsController = landController.GetComponent<LandsController00> ();
 
-					// Picks a next land other than the current one; with four types when
-					// AllThrough is set, else three. With neither flag nextLandsType is left as it
-					// is.
+					// Only once ThirdThrough is set: picks a next land other than the current one, from
+					// four types when AllThrough is set too, else from three. Otherwise nextLandsType is
+					// left as it is.
 					if(PlayerPrefs.GetInt ("ThirdThrough", 0) == 1 && PlayerPrefs.GetInt("AllThrough",0) == 1){
 						float randomLand = Random.value*3;
 						// A value at or above curLandsType moves up by 1, so the current type is
